@@ -1937,7 +1937,7 @@ namespace NORVOLOR.Extender.Testharness
         /// <param name="e">The e.</param>
         private void OnClearExcludedListButtonClicked(object sender, EventArgs e)
         {
-            foreach (var element in this.periodicTableControl.ExcludedElements)
+            foreach (var element in this.periodicTableControl.ExcludedElements.ToArray())
             {
                 this.periodicTableControl.Clear(new[] { element });
             }
@@ -2729,6 +2729,7 @@ namespace NORVOLOR.Extender.Testharness
             this.enableMultiselectToolStripMenuItem.CheckOnClick = true;
             this.enableMultiselectToolStripMenuItem.Name = "enableMultiselectToolStripMenuItem";
             resources.ApplyResources(this.enableMultiselectToolStripMenuItem, "enableMultiselectToolStripMenuItem");
+            this.enableMultiselectToolStripMenuItem.CheckedChanged += new System.EventHandler(this.EnableMultiselectToolStripMenuItem_CheckedChanged);
             // 
             // toolStripSeparator1
             // 

@@ -1,5 +1,4 @@
 // Part of the stand-in for the Extender library: creates the acquisition, monitoring and calibration objects.
-using System;
 using NORVOLOR.Extender.Acquisition.Ed;
 using NORVOLOR.Extender.Acquisition.Image;
 using NORVOLOR.Extender.Acquisition.Quant;
@@ -14,27 +13,27 @@ namespace NORVOLOR.Extender
     public static partial class AcquireFactory
     {
         /// <summary>Creates an ED spectrum acquisition controller.</summary>
-        public static IEdSpectrumAcquisitionController CreateEdSpectrumServer() => throw new NotImplementedException();
+        public static IEdSpectrumAcquisitionController CreateEdSpectrumServer() => new EdSpectrumAcquisitionController();
 
         /// <summary>Creates ED spectrum settings.</summary>
-        public static IEdSpectrumSettings CreateEdSpectrumSettings() => throw new NotImplementedException();
+        public static IEdSpectrumSettings CreateEdSpectrumSettings() => new EdSpectrumSettings();
 
         /// <summary>Creates an image acquisition controller.</summary>
-        public static IImageAcquisitionController CreateImageServer() => throw new NotImplementedException();
+        public static IImageAcquisitionController CreateImageServer() => new ImageAcquisitionController();
 
         /// <summary>Creates image acquisition settings.</summary>
-        public static IImageAcquisitionSettings CreateImageSettings() => throw new NotImplementedException();
+        public static IImageAcquisitionSettings CreateImageSettings() => new ImageAcquisitionSettings();
 
         /// <summary>Creates an ED map acquisition controller.</summary>
-        public static IEdMapAcquisitionController CreateEdMapServer() => throw new NotImplementedException();
+        public static IEdMapAcquisitionController CreateEdMapServer() => new EdMapAcquisitionController();
 
         /// <summary>Creates a monitoring controller.</summary>
-        public static IMonitoringController CreateMonitorControl() => throw new NotImplementedException();
+        public static IMonitoringController CreateMonitorControl() => new MonitoringController();
 
         /// <summary>Creates a quant calibration (beam measurement) controller.</summary>
-        public static IQuantCalibrationController CreateQuantCalibrationController() => throw new NotImplementedException();
+        public static IQuantCalibrationController CreateQuantCalibrationController() => new QuantCalibrationController();
 
         /// <summary>Creates quant calibration settings.</summary>
-        public static IQuantCalibrationSettings CreateQuantCalibrationSettings() => throw new NotImplementedException();
+        public static IQuantCalibrationSettings CreateQuantCalibrationSettings() => new QuantCalibrationSettings();
     }
 }

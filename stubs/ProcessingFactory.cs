@@ -1,5 +1,4 @@
 // Part of the stand-in for the Extender library: creates the processing objects.
-using System;
 using NORVOLOR.Extender.Processing;
 using NORVOLOR.Extender.Processing.Ed;
 using NORVOLOR.Extender.Processing.Quant;
@@ -12,12 +11,12 @@ namespace NORVOLOR.Extender
     public static class ProcessingFactory
     {
         /// <summary>Creates the spectrum processing.</summary>
-        public static IEdSpectrumProcessing CreateSpectrumProcessing() => throw new NotImplementedException();
+        public static IEdSpectrumProcessing CreateSpectrumProcessing() => new EdSpectrumProcessing();
 
         /// <summary>Creates auto-ID settings.</summary>
-        public static IAutoIdSettings CreateAutoIdSettings() => throw new NotImplementedException();
+        public static IAutoIdSettings CreateAutoIdSettings() => new AutoIdentificationSettings();
 
         /// <summary>Creates SEM quant settings.</summary>
-        public static ISEMQuantSettings CreateSEMQuantSettings() => throw new NotImplementedException();
+        public static ISEMQuantSettings CreateSEMQuantSettings() => new SEMQuantSettings();
     }
 }

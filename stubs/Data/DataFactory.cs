@@ -4,6 +4,7 @@ using System.IO;
 using System.Runtime.Serialization;
 using NORVOLOR.Extender.Data.Ed;
 using NORVOLOR.Extender.Data.Image;
+using NORVOLOR.Extender.Processing.Ed;
 
 namespace NORVOLOR.Extender.Data
 {
@@ -29,11 +30,12 @@ namespace NORVOLOR.Extender.Data
         }
 
         /// <summary>
-        /// Reads a spectrum from an IEX text file written by IEdSpectrumProcessing.CreateIexSpectrum.
+        /// Reads a spectrum from an IEX text file written by IEdSpectrumProcessing.CreateIexSpectrum;
+        /// SerializationException for other text.
         /// </summary>
         public static IEdSpectrum LoadEdSpectrumFromIex(string path)
         {
-            throw new NotImplementedException();
+            return Load(File.ReadAllBytes(path), IexFormat.Read);
         }
 
         private static T Load<T>(byte[] data, Func<BinaryReader, T> read)
