@@ -104,15 +104,6 @@ namespace NORVOLOR.Extender.Acquisition
             return Locate(x, y, out _);
         }
 
-        /// <summary>
-        /// Gets the detector's resolution (FWHM, keV) at an energy: 130 eV at 5.9 keV, rising with the
-        /// square root of the energy over an electronic noise of 45 eV.
-        /// </summary>
-        internal static double Fwhm(double energy)
-        {
-            return Math.Sqrt((0.045 * 0.045) + (0.002523 * energy));
-        }
-
         /// <summary>Gets the input count rate at a process time: a longer one lets fewer counts in.</summary>
         internal static double InputRate(int processTime)
         {
@@ -140,7 +131,7 @@ namespace NORVOLOR.Extender.Acquisition
                 for (int i = 0; i < channels; i++)
                 {
                     double energy = (i + 0.5) * width;
-                    weights[i] += energy < BeamEnergy ? kramers * (BeamEnergy - energy) / energy * Efficiency(energy) * width : 0;
+                    weights[i] += energy < BeamEnergy ? kramers * (BeamEnergy - energy) / energy * EdDetectorResponse.Efficiency(energy) * width : 0;
                 }
 
                 if (range < BeamEnergy)
@@ -152,7 +143,7 @@ namespace NORVOLOR.Extender.Acquisition
                 {
                     foreach (XRayLine line in XRayLines.GetLines(element.Key).Where(l => l.Energy < BeamEnergy))
                     {
-                        AddLine(weights, width, line.Energy, part.Value * element.Value * line.RelativeIntensity * Efficiency(line.Energy));
+                        AddLine(weights, width, line.Energy, part.Value * element.Value * line.RelativeIntensity * EdDetectorResponse.Efficiency(line.Energy));
                     }
                 }
             }
@@ -254,17 +245,10 @@ namespace NORVOLOR.Extender.Acquisition
             return Substrate;
         }
 
-        /// <summary>The detector window's transmission: soft X-rays are absorbed.</summary>
-        private static double Efficiency(double energy)
-        {
-            double ratio = 0.3 / energy;
-            return Math.Exp(-ratio * ratio * ratio);
-        }
-
         private static void AddLine(double[] weights, double width, double energy, double weight)
         {
             int channels = weights.Length - 1;
-            double sigma = Fwhm(energy) / 2.3548;
+            double sigma = EdDetectorResponse.Fwhm(energy) / 2.3548;
             int first = Math.Max(0, (int)((energy - (5 * sigma)) / width));
             int last = Math.Min(channels - 1, (int)((energy + (5 * sigma)) / width));
             if (energy >= channels * width)

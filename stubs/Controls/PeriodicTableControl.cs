@@ -46,6 +46,14 @@ namespace NORVOLOR.Extender.Controls
             {
                 this.UnsetElements.Add(element);
             }
+
+            var restyle = new DispatchedUpdate(this, this.InvalidateVisual);
+            this.Loaded += (sender, e) =>
+            {
+                PeriodicTableStyle.Changed -= restyle.Request;
+                PeriodicTableStyle.Changed += restyle.Request;
+            };
+            this.Unloaded += (sender, e) => PeriodicTableStyle.Changed -= restyle.Request;
         }
 
         /// <summary>Gets the included elements, ascending; each move raises Add or Remove.</summary>

@@ -65,7 +65,7 @@ namespace NORVOLOR.Extender.Acquisition.Ed
                 throw new ArgumentException("The element has no line in the map's energy range.", nameof(atomicNumber));
             }
 
-            double halfWidth = SimulatedSpecimen.Fwhm(line.Energy);
+            double halfWidth = EdDetectorResponse.Fwhm(line.Energy);
             int low = this.sumSpectrum.EnergyChannel(line.Energy - halfWidth);
             int high = this.sumSpectrum.EnergyChannel(line.Energy + halfWidth);
             var counts = new int[this.Width * this.Height];

@@ -14,7 +14,7 @@ namespace NORVOLOR.Extender.Processing.Ed
     /// Identifies, measures, quantifies and exports the stand-in's spectra. Every element is
     /// identified, measured and quantified by its principal line
     /// (<see cref="XRayLines.GetPrincipalLine"/>); peak widths follow the detector resolution of
-    /// <see cref="Fwhm"/>.
+    /// <see cref="EdDetectorResponse.Fwhm"/>.
     /// </summary>
     public class EdSpectrumProcessing : IEdSpectrumProcessing
     {
@@ -32,7 +32,7 @@ namespace NORVOLOR.Extender.Processing.Ed
         /// highest-energy line down. A peak goes to the element with the line nearest its centroid
         /// (the tail of Ni K-alpha is no ytterbium), and the lower lines of each element found are
         /// stripped from the counts (their areas from its principal line's, in the ratio of
-        /// RelativeIntensity times <see cref="Efficiency"/>, down to the continuum at most): the
+        /// RelativeIntensity times <see cref="EdDetectorResponse.Efficiency"/>, down to the continuum at most): the
         /// Fe L-alpha peak is no fluorine, but oxygen beside Cr L-alpha is still found. Known
         /// elements are always in the result, excluded and disabled ones never. Replaces the
         /// spectrum's identified elements with the result, which is ascending.
@@ -61,7 +61,7 @@ namespace NORVOLOR.Extender.Processing.Ed
                     found.Add(z);
                     foreach (XRayLine line in XRayLines.GetLines(z).Where(l => l.Energy < principal.Energy))
                     {
-                        double lineArea = area * line.RelativeIntensity * Efficiency(line.Energy) / (principal.RelativeIntensity * Efficiency(principal.Energy));
+                        double lineArea = area * line.RelativeIntensity * EdDetectorResponse.Efficiency(line.Energy) / (principal.RelativeIntensity * EdDetectorResponse.Efficiency(principal.Energy));
                         for (int i = 0; i < residual.Length; i++)
                         {
                             residual[i] = Math.Max(residual[i] - Gaussian(edSpectrum, lineArea, line.Energy, i), Math.Min(residual[i], background[i]));
@@ -115,7 +115,7 @@ namespace NORVOLOR.Extender.Processing.Ed
             double variance = 0;
             for (int pass = 0; pass < 2; pass++)
             {
-                double half = 1.5 * Fwhm(centre), net = 0, sum = 0, first = 0, second = 0;
+                double half = 1.5 * EdDetectorResponse.Fwhm(centre), net = 0, sum = 0, first = 0, second = 0;
                 for (int i = edSpectrum.EnergyChannel(centre - half); i <= edSpectrum.EnergyChannel(centre + half); i++)
                 {
                     double value = counts[i] - background[i], energy = edSpectrum.ChannelEnergy(i);
@@ -190,23 +190,6 @@ namespace NORVOLOR.Extender.Processing.Ed
         }
 
         /// <summary>
-        /// Gets the detector's full width at half maximum in keV at an energy: 130 eV at Mn K-alpha
-        /// (5.9 keV), from FWHM^2 = noise^2 + c E with 45 eV of electronic noise.
-        /// </summary>
-        internal static double Fwhm(double energy)
-        {
-            return Math.Sqrt((0.045 * 0.045) + (0.002523 * Math.Max(0, energy)));
-        }
-
-        /// <summary>
-        /// Gets the share of X-rays of an energy (keV) that pass the detector window: exp(-(0.3 / E)^3).
-        /// </summary>
-        internal static double Efficiency(double energy)
-        {
-            return Math.Exp(-Math.Pow(0.3 / energy, 3));
-        }
-
-        /// <summary>
         /// Estimates the continuum under the peaks: SNIP clipping of the square root of the
         /// five-channel smoothed counts, with windows growing to 1.5 FWHM.
         /// </summary>
@@ -220,13 +203,13 @@ namespace NORVOLOR.Extender.Processing.Ed
                 v[i] = Math.Sqrt(counts.Skip(first).Take(last - first + 1).Average());
             }
 
-            double widest = 1.5 * Fwhm(spectrum.EnergyRange) / spectrum.EnergyPerChannel;
+            double widest = 1.5 * EdDetectorResponse.Fwhm(spectrum.EnergyRange) / spectrum.EnergyPerChannel;
             for (int p = 1; p <= widest; p++)
             {
                 var clipped = (double[])v.Clone();
                 for (int i = p; i < n - p; i++)
                 {
-                    if (p <= 1.5 * Fwhm(spectrum.ChannelEnergy(i)) / spectrum.EnergyPerChannel)
+                    if (p <= 1.5 * EdDetectorResponse.Fwhm(spectrum.ChannelEnergy(i)) / spectrum.EnergyPerChannel)
                     {
                         clipped[i] = Math.Min(v[i], (v[i - p] + v[i + p]) / 2);
                     }
@@ -243,7 +226,7 @@ namespace NORVOLOR.Extender.Processing.Ed
         /// </summary>
         internal static double Gaussian(EdSpectrum spectrum, double area, double lineEnergy, int channel)
         {
-            double sigma = Fwhm(lineEnergy) / 2.3548, x = (spectrum.ChannelEnergy(channel) - lineEnergy) / sigma;
+            double sigma = EdDetectorResponse.Fwhm(lineEnergy) / 2.3548, x = (spectrum.ChannelEnergy(channel) - lineEnergy) / sigma;
             return Math.Abs(x) > 8 ? 0 : area * spectrum.EnergyPerChannel / (sigma * Math.Sqrt(2 * Math.PI)) * Math.Exp(-x * x / 2);
         }
 
@@ -256,7 +239,7 @@ namespace NORVOLOR.Extender.Processing.Ed
         /// </summary>
         private static bool StandsOut(EdSpectrum spectrum, int[] counts, double[] residual, double energy, out double centroid, out double area)
         {
-            double fwhm = Fwhm(energy);
+            double fwhm = EdDetectorResponse.Fwhm(energy);
             centroid = energy;
             area = 0;
             double[] Window(double from, double to)
@@ -314,7 +297,7 @@ namespace NORVOLOR.Extender.Processing.Ed
         /// </summary>
         private static bool IsBestExplanation(int atomicNumber, double centroid, IEnumerable<int> explainers, double energyRange)
         {
-            double fwhm = Fwhm(centroid);
+            double fwhm = EdDetectorResponse.Fwhm(centroid);
             double offset = Math.Abs(XRayLines.GetPrincipalLine(atomicNumber, energyRange).Energy - centroid);
             return offset <= fwhm / 2 && !explainers.Where(z => z != atomicNumber).Any(z => XRayLines.GetLines(z).Any(l =>
                 l.Energy <= energyRange

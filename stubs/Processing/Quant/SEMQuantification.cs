@@ -100,7 +100,7 @@ namespace NORVOLOR.Extender.Processing.Quant
                     continue;
                 }
 
-                double sensitivity = line.RelativeIntensity * EdSpectrumProcessing.Efficiency(line.Energy);
+                double sensitivity = line.RelativeIntensity * EdDetectorResponse.Efficiency(line.Energy);
                 result.WeightPercent = scale * areas[k] / sensitivity;
                 result.WeightPercentSigma = scale * sigmas[k] / sensitivity;
                 result.IsQuantLine = !settings.Thresholding || result.WeightPercent >= settings.SigmaLevel * result.WeightPercentSigma;
@@ -170,7 +170,7 @@ namespace NORVOLOR.Extender.Processing.Quant
             for (int i = 0; i < counts.Length; i++)
             {
                 double energy = spectrum.ChannelEnergy(i);
-                if (!lines.Any(l => Math.Abs(l.Energy - energy) <= 1.5 * EdSpectrumProcessing.Fwhm(l.Energy)))
+                if (!lines.Any(l => Math.Abs(l.Energy - energy) <= 1.5 * EdDetectorResponse.Fwhm(l.Energy)))
                 {
                     continue;
                 }
