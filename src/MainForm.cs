@@ -2748,6 +2748,7 @@ namespace NORVOLOR.Extender.Testharness
             this.periodicTableBackgroundToolStripComboBox.ForeColor = System.Drawing.SystemColors.WindowText;
             this.periodicTableBackgroundToolStripComboBox.Name = "periodicTableBackgroundToolStripComboBox";
             resources.ApplyResources(this.periodicTableBackgroundToolStripComboBox, "periodicTableBackgroundToolStripComboBox");
+            this.periodicTableBackgroundToolStripComboBox.SelectedIndexChanged += new System.EventHandler(this.PeriodicTableBackgroundToolStripComboBox_SelectedIndexChanged);
             // 
             // toolStripSeparator2
             // 
