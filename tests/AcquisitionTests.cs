@@ -77,6 +77,53 @@ namespace NORVOLOR.Extender.Testharness.Tests
         }
 
         /// <summary>
+        /// As MainForm's Resume: a 1 s spectrum resumed with a 2 s preset counts on to 2 s of its
+        /// own real time, its label going from 50% to 100%; resumed again, it ends at once.
+        /// </summary>
+        [Fact]
+        public void ResumedSpectrumRunsToThePresetOfTheWholeSpectrum()
+        {
+            IEdSpectrumAcquisitionController controller = OIHelper.EdSpectrumAcquisitionController;
+            IEdSettings ed = OIHelper.EdSpectrumSettings.EdSettings;
+            var saved = (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels);
+            var log = new List<IEdSpectrum>();
+            EventHandler<AcquisitionFinishedEventArgs<IEdSpectrum>> finished = (s, e) => Add(log, e.Value);
+            controller.ExperimentFinished += finished;
+            using (var form = new Form())
+            {
+                var list = new ListBox { DisplayMember = "Label", Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                form.Show();
+                try
+                {
+                    Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 1);
+                    IEdSpectrum spectrum = Start(controller, list, "Resumed").EdSpectrum;
+                    Assert.True(FormPump.Until(() => Count(log) == 1));
+                    list.Items.Clear();
+
+                    Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 2);
+                    var item = new AcquisitionItem(spectrum, ed.AcquisitionMode, ed.AcquisitionTime.TotalMilliseconds, list);
+                    list.Items.Add(item);
+                    controller.ResumeAcquisition(OIHelper.EdSpectrumSettings, spectrum);
+                    Assert.Equal(string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) Resumed", 50.0), list.GetItemText(item));
+                    Assert.True(FormPump.Until(() => Count(log) == 2, 5));
+                    Assert.Equal(2.0, spectrum.RealTimeSeconds, 6);
+                    Assert.Equal(string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) Resumed", 100.0), list.GetItemText(item));
+
+                    controller.ResumeAcquisition(OIHelper.EdSpectrumSettings, spectrum);
+                    Assert.True(FormPump.Until(() => Count(log) == 3, 1));
+                    Assert.Equal(2.0, spectrum.RealTimeSeconds, 6);
+                }
+                finally
+                {
+                    FormPump.Until(() => Stop(controller));
+                    controller.ExperimentFinished -= finished;
+                    (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels) = saved;
+                }
+            }
+        }
+
+        /// <summary>
         /// A 3 s FixedTime spectrum raises its events in order, refuses a second start, ends after
         /// about 3 s with counts at the specimen's lines and a live time below its real time.
         /// </summary>

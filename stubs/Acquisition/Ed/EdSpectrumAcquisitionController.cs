@@ -10,8 +10,9 @@ namespace NORVOLOR.Extender.Acquisition.Ed
 {
     /// <summary>
     /// Acquires ED spectra of the whole field of the simulated specimen on a worker thread, which
-    /// adds counts in steps of 0.1 s until the acquisition time (live time in EdLiveTimeStream,
-    /// real time otherwise) is reached or the acquisition is stopped. In multi-mode, spectra
+    /// adds counts in steps of 0.1 s until the spectrum's own time (live time in EdLiveTimeStream,
+    /// real time otherwise, including what a resumed spectrum already holds) reaches the
+    /// acquisition time or the acquisition is stopped. In multi-mode, spectra
     /// started while one runs wait and are acquired in turn. Events come from the worker thread.
     /// </summary>
     public class EdSpectrumAcquisitionController : IEdSpectrumAcquisitionController
@@ -204,7 +205,7 @@ namespace NORVOLOR.Extender.Acquisition.Ed
             double[] cdf = SimulatedSpecimen.EmissionCdf(SimulatedSpecimen.WholeField, job.Spectrum.NumberOfChannels, job.Spectrum.EnergyRange);
             double liveFraction = 1 - SimulatedSpecimen.DeadTimeFraction(job.ProcessTime);
             var watch = Stopwatch.StartNew();
-            double real = 0, live = 0;
+            double waited = 0, real = job.Spectrum.RealTimeSeconds, live = job.Spectrum.LiveTimeSeconds;
             while (!job.Stopped)
             {
                 double remaining = job.IsLiveTime ? (job.Seconds - live) / liveFraction : job.Seconds - real;
@@ -214,7 +215,8 @@ namespace NORVOLOR.Extender.Acquisition.Ed
                 }
 
                 double step = Math.Min(StepSeconds, remaining);
-                WaitUntil(watch, real + step);
+                waited += step;
+                WaitUntil(watch, waited);
                 AcquireStep(job.Spectrum, cdf, job.ProcessTime, step, this.random);
                 real += step;
                 live += step * liveFraction;
