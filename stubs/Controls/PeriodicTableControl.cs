@@ -25,7 +25,8 @@ namespace NORVOLOR.Extender.Controls
     /// <summary>
     /// The elements 1 to 103 in the standard periodic table layout, each in exactly one of
     /// IncludedElements, ExcludedElements and UnsetElements (all start unset). A click on an
-    /// enabled element moves it on from unset to included to excluded and back to unset. Cells are
+    /// enabled element moves it on from unset to included to excluded and back to unset; in
+    /// SelectionMode.Multiple one press and drag moves each enabled element it passes over once. Cells are
     /// drawn with <see cref="PeriodicTableStyle"/>; included cells are framed green, excluded ones
     /// red, and the space between the cells is left to the host's background.
     /// </summary>
@@ -36,6 +37,7 @@ namespace NORVOLOR.Extender.Controls
         private readonly HashSet<int> disabledElements = new HashSet<int>();
         private readonly Dictionary<int, Color> elementColors = new Dictionary<int, Color>();
         private bool showElementColors;
+        private HashSet<int> draggedElements;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="PeriodicTableControl"/> class with every element unset.
@@ -56,10 +58,10 @@ namespace NORVOLOR.Extender.Controls
             this.Unloaded += (sender, e) => PeriodicTableStyle.Changed -= restyle.Request;
         }
 
-        /// <summary>Gets the included elements, ascending; each move raises Add or Remove.</summary>
+        /// <summary>Gets the included elements, ascending; each move raises Add or Remove, ClearAll a Reset.</summary>
         public ObservableCollection<int> IncludedElements { get; } = new ObservableCollection<int>();
 
-        /// <summary>Gets the excluded elements, ascending; each move raises Add or Remove.</summary>
+        /// <summary>Gets the excluded elements, ascending; each move raises Add or Remove, ClearAll a Reset.</summary>
         public ObservableCollection<int> ExcludedElements { get; } = new ObservableCollection<int>();
 
         /// <summary>Gets the elements neither included nor excluded, ascending.</summary>
@@ -76,7 +78,7 @@ namespace NORVOLOR.Extender.Controls
             }
         }
 
-        /// <summary>Gets or sets the selection mode (kept for the host; a click moves one element either way).</summary>
+        /// <summary>Gets or sets the selection mode: Single moves the clicked element, Multiple every element a drag passes over.</summary>
         public SelectionMode SelectionMode { get; set; }
 
         /// <summary>Moves the elements to IncludedElements.</summary>
@@ -88,8 +90,14 @@ namespace NORVOLOR.Extender.Controls
         /// <summary>Moves the elements back to UnsetElements.</summary>
         public void Clear(int[] elements) => this.Move(elements, this.UnsetElements);
 
-        /// <summary>Moves every included and excluded element back to UnsetElements.</summary>
-        public void ClearAll() => this.Move(this.IncludedElements.Concat(this.ExcludedElements).ToArray(), this.UnsetElements);
+        /// <summary>Empties IncludedElements and ExcludedElements with one Reset each and moves their elements back to UnsetElements.</summary>
+        public void ClearAll()
+        {
+            int[] elements = this.IncludedElements.Concat(this.ExcludedElements).ToArray();
+            this.IncludedElements.Clear();
+            this.ExcludedElements.Clear();
+            this.Move(elements, this.UnsetElements);
+        }
 
         /// <summary>Enables the elements, or greys them out so that a click leaves them as they are.</summary>
         public void EnableElements(bool enabled, int[] elements)
@@ -159,33 +167,40 @@ namespace NORVOLOR.Extender.Controls
             }
         }
 
-        /// <summary>Moves a clicked, enabled element on: unset to included, included to excluded, excluded to unset.</summary>
+        /// <summary>Moves a clicked, enabled element on; in SelectionMode.Multiple a drag starts here.</summary>
         protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             base.OnMouseLeftButtonDown(e);
-            Point point = e.GetPosition(this);
-            for (int element = 1; element <= ElementProperties.MaximumAtomicNumber; element++)
+            if (this.SelectionMode == SelectionMode.Multiple && this.CaptureMouse())
             {
-                if (this.CellRect(element).Contains(point) && !this.disabledElements.Contains(element))
-                {
-                    var elements = new[] { element };
-                    if (this.UnsetElements.Contains(element))
-                    {
-                        this.IncludeElements(elements);
-                    }
-                    else if (this.IncludedElements.Contains(element))
-                    {
-                        this.ExcludeElements(elements);
-                    }
-                    else
-                    {
-                        this.Clear(elements);
-                    }
-
-                    e.Handled = true;
-                    return;
-                }
+                this.draggedElements = new HashSet<int>();
             }
+
+            e.Handled = this.MoveOn(e.GetPosition(this));
+        }
+
+        /// <summary>Moves on, once in a drag, each enabled element the pointer passes over.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (this.draggedElements != null)
+            {
+                this.MoveOn(e.GetPosition(this));
+            }
+        }
+
+        /// <summary>Ends a drag.</summary>
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            this.ReleaseMouseCapture();
+        }
+
+        /// <summary>Ends a drag when the mouse capture is lost.</summary>
+        protected override void OnLostMouseCapture(MouseEventArgs e)
+        {
+            base.OnLostMouseCapture(e);
+            this.draggedElements = null;
         }
 
         /// <summary>
@@ -234,6 +249,40 @@ namespace NORVOLOR.Extender.Controls
                 ((row + (row >= 7 ? 0.5 : 0)) * height) + 1,
                 System.Math.Max(0, width - 2),
                 System.Math.Max(0, height - 2));
+        }
+
+        /// <summary>
+        /// Moves the enabled element at a point on: unset to included, included to excluded,
+        /// excluded to unset; in a drag, an element already moved stays. Returns whether an element was hit.
+        /// </summary>
+        private bool MoveOn(Point point)
+        {
+            for (int element = 1; element <= ElementProperties.MaximumAtomicNumber; element++)
+            {
+                if (this.CellRect(element).Contains(point) && !this.disabledElements.Contains(element))
+                {
+                    if (this.draggedElements == null || this.draggedElements.Add(element))
+                    {
+                        var elements = new[] { element };
+                        if (this.UnsetElements.Contains(element))
+                        {
+                            this.IncludeElements(elements);
+                        }
+                        else if (this.IncludedElements.Contains(element))
+                        {
+                            this.ExcludeElements(elements);
+                        }
+                        else
+                        {
+                            this.Clear(elements);
+                        }
+                    }
+
+                    return true;
+                }
+            }
+
+            return false;
         }
 
         /// <summary>Moves elements that are not there yet into a collection, keeping it ascending.</summary>
