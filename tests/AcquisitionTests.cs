@@ -29,51 +29,29 @@ namespace NORVOLOR.Extender.Testharness.Tests
         [Fact]
         public void QueuedSpectraShowProgressByLiveThenRealTime()
         {
-            IEdSpectrumAcquisitionController controller = OIHelper.EdSpectrumAcquisitionController;
-            IEdSettings ed = OIHelper.EdSpectrumSettings.EdSettings;
-            var saved = (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels);
-            var log = new List<IEdSpectrum>();
-            EventHandler<AcquisitionStartedEventArgs<IEdSpectrum>> started = (s, e) => Add(log, e.Value);
-            EventHandler<AcquisitionFinishedEventArgs<IEdSpectrum>> finished = (s, e) => Add(log, e.Value);
-            controller.ExperimentStarted += started;
-            controller.ExperimentFinished += finished;
-            using (var form = new Form())
+            InShownQueue((controller, list, log) =>
             {
-                var list = new ListBox { DisplayMember = "Label", Dock = DockStyle.Fill };
-                form.Controls.Add(list);
-                form.Show();
-                try
-                {
-                    Assert.True(controller.IsEdHardwareReady(Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.EdLiveTimeStream, 2)));
-                    controller.BeginMultipleAcquisition();
-                    AcquisitionItem live = Start(controller, list, "Live");
-                    Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 2);
-                    AcquisitionItem real = Start(controller, list, "Real");
-                    Assert.Equal(2, list.Items.Count);
+                Assert.True(controller.IsEdHardwareReady(Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.EdLiveTimeStream, 2)));
+                controller.BeginMultipleAcquisition();
+                AcquisitionItem live = Start(controller, list, "Live");
+                Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 2);
+                AcquisitionItem real = Start(controller, list, "Real");
+                Assert.Equal(2, list.Items.Count);
 
-                    Assert.True(FormPump.Until(() => list.GetItemText(list.Items[0]).EndsWith("%) Live", StringComparison.Ordinal)));
-                    Assert.True(live.EdSpectrum.LiveTimeSeconds < 2 && real.EdSpectrum.RealTimeSeconds == 0);
-                    Assert.Equal("Real", list.GetItemText(list.Items[1]));
+                Assert.True(FormPump.Until(() => list.GetItemText(list.Items[0]).EndsWith("%) Live", StringComparison.Ordinal)));
+                Assert.True(live.EdSpectrum.LiveTimeSeconds < 2 && real.EdSpectrum.RealTimeSeconds == 0);
+                Assert.Equal("Real", list.GetItemText(list.Items[1]));
 
-                    Assert.True(FormPump.Until(() => Count(log) == 4, 15));
-                    Assert.Equal(new[] { live.EdSpectrum, live.EdSpectrum, real.EdSpectrum, real.EdSpectrum }, log);
-                    string done = string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) ", 100.0);
-                    Assert.Equal(done + "Live", list.GetItemText(list.Items[0]));
-                    Assert.Equal(2000, live.CurrentProgress, 3);
-                    Assert.True(live.EdSpectrum.RealTimeSeconds > 2.1);
-                    Assert.Equal(done + "Real", list.GetItemText(list.Items[1]));
-                    Assert.Equal(2000, real.CurrentProgress, 3);
-                    Assert.True(real.EdSpectrum.LiveTimeSeconds < 1.9);
-                }
-                finally
-                {
-                    controller.EndMultipleAcquisition();
-                    FormPump.Until(() => Stop(controller));
-                    controller.ExperimentStarted -= started;
-                    controller.ExperimentFinished -= finished;
-                    (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels) = saved;
-                }
-            }
+                Assert.True(FormPump.Until(() => Count(log) == 4, 15));
+                Assert.Equal(new[] { live.EdSpectrum, live.EdSpectrum, real.EdSpectrum, real.EdSpectrum }, log);
+                string done = string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) ", 100.0);
+                Assert.Equal(done + "Live", list.GetItemText(list.Items[0]));
+                Assert.Equal(2000, live.CurrentProgress, 3);
+                Assert.True(live.EdSpectrum.RealTimeSeconds > 2.1);
+                Assert.Equal(done + "Real", list.GetItemText(list.Items[1]));
+                Assert.Equal(2000, real.CurrentProgress, 3);
+                Assert.True(real.EdSpectrum.LiveTimeSeconds < 1.9);
+            });
         }
 
         /// <summary>
@@ -83,44 +61,26 @@ namespace NORVOLOR.Extender.Testharness.Tests
         [Fact]
         public void ResumedSpectrumRunsToThePresetOfTheWholeSpectrum()
         {
-            IEdSpectrumAcquisitionController controller = OIHelper.EdSpectrumAcquisitionController;
-            IEdSettings ed = OIHelper.EdSpectrumSettings.EdSettings;
-            var saved = (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels);
-            var log = new List<IEdSpectrum>();
-            EventHandler<AcquisitionFinishedEventArgs<IEdSpectrum>> finished = (s, e) => Add(log, e.Value);
-            controller.ExperimentFinished += finished;
-            using (var form = new Form())
+            InShownQueue((controller, list, log) =>
             {
-                var list = new ListBox { DisplayMember = "Label", Dock = DockStyle.Fill };
-                form.Controls.Add(list);
-                form.Show();
-                try
-                {
-                    Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 1);
-                    IEdSpectrum spectrum = Start(controller, list, "Resumed").EdSpectrum;
-                    Assert.True(FormPump.Until(() => Count(log) == 1));
-                    list.Items.Clear();
+                Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 1);
+                IEdSpectrum spectrum = Start(controller, list, "Resumed").EdSpectrum;
+                Assert.True(FormPump.Until(() => Count(log) == 2));
+                list.Items.Clear();
 
-                    Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 2);
-                    var item = new AcquisitionItem(spectrum, ed.AcquisitionMode, ed.AcquisitionTime.TotalMilliseconds, list);
-                    list.Items.Add(item);
-                    controller.ResumeAcquisition(OIHelper.EdSpectrumSettings, spectrum);
-                    Assert.Equal(string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) Resumed", 50.0), list.GetItemText(item));
-                    Assert.True(FormPump.Until(() => Count(log) == 2, 5));
-                    Assert.Equal(2.0, spectrum.RealTimeSeconds, 6);
-                    Assert.Equal(string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) Resumed", 100.0), list.GetItemText(item));
+                IEdSettings ed = Configure(OIHelper.EdSpectrumSettings, EdAcquireMode.FixedTime, 2).EdSettings;
+                var item = new AcquisitionItem(spectrum, ed.AcquisitionMode, ed.AcquisitionTime.TotalMilliseconds, list);
+                list.Items.Add(item);
+                controller.ResumeAcquisition(OIHelper.EdSpectrumSettings, spectrum);
+                Assert.Equal(string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) Resumed", 50.0), list.GetItemText(item));
+                Assert.True(FormPump.Until(() => Count(log) == 4, 5));
+                Assert.Equal(2.0, spectrum.RealTimeSeconds, 6);
+                Assert.Equal(string.Format(CultureInfo.CurrentCulture, "({0:0.00}%) Resumed", 100.0), list.GetItemText(item));
 
-                    controller.ResumeAcquisition(OIHelper.EdSpectrumSettings, spectrum);
-                    Assert.True(FormPump.Until(() => Count(log) == 3, 1));
-                    Assert.Equal(2.0, spectrum.RealTimeSeconds, 6);
-                }
-                finally
-                {
-                    FormPump.Until(() => Stop(controller));
-                    controller.ExperimentFinished -= finished;
-                    (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels) = saved;
-                }
-            }
+                controller.ResumeAcquisition(OIHelper.EdSpectrumSettings, spectrum);
+                Assert.True(FormPump.Until(() => Count(log) == 6, 1));
+                Assert.Equal(2.0, spectrum.RealTimeSeconds, 6);
+            });
         }
 
         /// <summary>
@@ -291,6 +251,40 @@ namespace NORVOLOR.Extender.Testharness.Tests
             settings.ScanSettings.FrameCount = frames;
             settings.ScanSettings.AcquisitionRegion.CreateFullFieldRegion(1 / size);
             return settings;
+        }
+
+        /// <summary>
+        /// Runs a body with the shared controller, a shown ListBox and a log of the spectra it
+        /// starts and finishes; then stops, leaves multi-mode and puts the shared settings back.
+        /// </summary>
+        private static void InShownQueue(Action<IEdSpectrumAcquisitionController, ListBox, List<IEdSpectrum>> body)
+        {
+            IEdSpectrumAcquisitionController controller = OIHelper.EdSpectrumAcquisitionController;
+            IEdSettings ed = OIHelper.EdSpectrumSettings.EdSettings;
+            var saved = (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels);
+            var log = new List<IEdSpectrum>();
+            EventHandler<AcquisitionStartedEventArgs<IEdSpectrum>> started = (s, e) => Add(log, e.Value);
+            EventHandler<AcquisitionFinishedEventArgs<IEdSpectrum>> finished = (s, e) => Add(log, e.Value);
+            controller.ExperimentStarted += started;
+            controller.ExperimentFinished += finished;
+            using (var form = new Form())
+            {
+                var list = new ListBox { DisplayMember = "Label", Dock = DockStyle.Fill };
+                form.Controls.Add(list);
+                form.Show();
+                try
+                {
+                    body(controller, list, log);
+                }
+                finally
+                {
+                    controller.EndMultipleAcquisition();
+                    FormPump.Until(() => Stop(controller));
+                    controller.ExperimentStarted -= started;
+                    controller.ExperimentFinished -= finished;
+                    (ed.AcquisitionMode, ed.AcquisitionTime, ed.ProcessTime, ed.EnergyRange, ed.NumberOfChannels) = saved;
+                }
+            }
         }
 
         private static AcquisitionItem Start(IEdSpectrumAcquisitionController controller, ListBox list, string label)
