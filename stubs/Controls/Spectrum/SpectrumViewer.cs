@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows;
+using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using NORVOLOR.Extender.Common;
@@ -46,7 +47,9 @@ namespace NORVOLOR.Extender.Controls.Spectrum
     /// Plots a spectrum's counts against energy, filled, with its peak labels, comparison spectra
     /// as lines in their colours and the last quant results, all in the colours and sizes of
     /// <see cref="SpectrumViewerStyle"/>. While it is loaded it follows its spectrum's changes,
-    /// which may come from any thread, through its own Dispatcher.
+    /// which may come from any thread, through its own Dispatcher. A left-button drag zooms or
+    /// pans the shown energy range as <see cref="InteractionTool"/> says; a double click shows
+    /// the whole range again.
     /// </summary>
     public class SpectrumViewer : FrameworkElement
     {
@@ -60,6 +63,9 @@ namespace NORVOLOR.Extender.Controls.Spectrum
         private bool isYAxisAutoScaleEnabled = true;
         private ScaleType yAxisType;
         private double yMaximum = 100;
+        private (double Low, double High)? shown;
+        private Point? dragStart;
+        private Point dragEnd;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SpectrumViewer"/> class: X auto-scale off
@@ -80,15 +86,20 @@ namespace NORVOLOR.Extender.Controls.Spectrum
             {
                 this.spectrum = value;
                 this.quantResults = null;
+                this.shown = null;
                 this.Watch(this.IsLoaded);
             }
         }
 
-        /// <summary>Gets or sets the top of the energy axis in keV while X auto-scale is off.</summary>
+        /// <summary>Gets or sets the top of the energy axis in keV while X auto-scale is off; setting it shows the whole axis.</summary>
         public double MaximumEnergy
         {
             get => this.maximumEnergy;
-            set => this.Set(ref this.maximumEnergy, value);
+            set
+            {
+                this.shown = null;
+                this.Set(ref this.maximumEnergy, value);
+            }
         }
 
         /// <summary>Gets or sets a value indicating whether the energy axis spans the spectrum's energy range.</summary>
@@ -143,7 +154,7 @@ namespace NORVOLOR.Extender.Controls.Spectrum
             this.InvalidateVisual();
         }
 
-        /// <summary>Gets the plot at the viewer's size (its Width and Height before it is laid out) encoded as the type.</summary>
+        /// <summary>Gets the plot of the shown range at the viewer's size (its Width and Height before it is laid out) encoded as the type.</summary>
         public byte[] CreateImage(ExportImageType type)
         {
             double width = this.ActualWidth > 0 ? this.ActualWidth : double.IsNaN(this.Width) ? 640 : this.Width;
@@ -176,14 +187,84 @@ namespace NORVOLOR.Extender.Controls.Spectrum
             }
         }
 
-        /// <summary>Draws the plot at the control's size.</summary>
+        /// <summary>Draws the plot at the control's size and, while zooming, the dragged range.</summary>
         protected override void OnRender(DrawingContext drawingContext)
         {
             this.Draw(drawingContext, this.RenderSize, VisualTreeHelper.GetDpi(this).PixelsPerDip);
+            if (this.dragStart is Point start && this.InteractionTool == InteractionTool.Zoom)
+            {
+                var pen = new Pen(new SolidColorBrush(SpectrumViewerStyle.AxisColor), 1);
+                drawingContext.DrawRectangle(new SolidColorBrush(SpectrumViewerStyle.AxisColor) { Opacity = 0.2 }, pen, this.DraggedSpan(start, this.dragEnd));
+            }
         }
 
-        /// <summary>Gets ticks from 0 to max: (value, 0) labelled, (value, 1) halfway, (value, 2) the rest.</summary>
-        private static IEnumerable<KeyValuePair<double, int>> Ticks(double max, bool logarithmic)
+        /// <summary>Starts a drag with the tool, or shows the whole range on a double click.</summary>
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            if (e.ClickCount == 2)
+            {
+                this.shown = null;
+                this.InvalidateVisual();
+            }
+            else if (this.InteractionTool != InteractionTool.None && this.CaptureMouse())
+            {
+                this.dragStart = this.dragEnd = e.GetPosition(this);
+            }
+        }
+
+        /// <summary>Pans the shown range by the dragged distance, or follows the dragged range while zooming.</summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            if (this.dragStart is Point start)
+            {
+                this.dragEnd = e.GetPosition(this);
+                if (this.InteractionTool == InteractionTool.Pan)
+                {
+                    (double low, double high) = this.ShownRange();
+                    double shift = Math.Max(-low, Math.Min(this.EnergyAxisTop - high, this.EnergyAt(start.X) - this.EnergyAt(this.dragEnd.X)));
+                    this.shown = (low + shift, high + shift);
+                    this.dragStart = this.dragEnd;
+                }
+
+                this.InvalidateVisual();
+            }
+        }
+
+        /// <summary>Ends the drag; while zooming, shows the dragged range if it spans a few pixels.</summary>
+        protected override void OnMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            if (this.dragStart is Point start)
+            {
+                Rect span = this.DraggedSpan(start, e.GetPosition(this));
+                if (this.InteractionTool == InteractionTool.Zoom && span.Width >= 3)
+                {
+                    this.shown = (this.EnergyAt(span.Left), this.EnergyAt(span.Right));
+                }
+
+                this.ReleaseMouseCapture();
+            }
+        }
+
+        /// <summary>Ends the drag.</summary>
+        protected override void OnLostMouseCapture(MouseEventArgs e)
+        {
+            this.dragStart = null;
+            this.InvalidateVisual();
+        }
+
+        /// <summary>Gets the area of a plot drawn at a size, inside the axes.</summary>
+        private static Rect PlotArea(Size size)
+        {
+            double fontSize = SpectrumViewerStyle.AxisFontSize;
+            double majorTick = SpectrumViewerStyle.AxisMajorTickLength;
+            Thickness margin = SpectrumViewerStyle.AxisLabelMargin;
+            double left = (fontSize * 3.5) + margin.Left + margin.Right + majorTick;
+            double bottom = (fontSize * 1.4) + margin.Top + margin.Bottom + majorTick;
+            return new Rect(left, fontSize, Math.Max(1, size.Width - left - fontSize), Math.Max(1, size.Height - bottom - fontSize));
+        }
+
+        /// <summary>Gets ticks from min to max (logarithmic ones from 1, whatever min): (value, 0) labelled, (value, 1) halfway, (value, 2) the rest.</summary>
+        private static IEnumerable<KeyValuePair<double, int>> Ticks(double min, double max, bool logarithmic)
         {
             if (logarithmic)
             {
@@ -195,10 +276,10 @@ namespace NORVOLOR.Extender.Controls.Spectrum
                     }
                 }
             }
-            else if (max > 0)
+            else if (max > min)
             {
-                double step = DrawingText.NiceStep(max / 6) / 10;
-                for (int k = 0; k * step <= max * 1.000001; k++)
+                double step = DrawingText.NiceStep((max - min) / 6) / 10;
+                for (long k = (long)Math.Ceiling((min / step) - 0.000001); k * step <= max * 1.000001; k++)
                 {
                     yield return new KeyValuePair<double, int>(k * step, k % 10 == 0 ? 0 : k % 5 == 0 ? 1 : 2);
                 }
@@ -221,6 +302,29 @@ namespace NORVOLOR.Extender.Controls.Spectrum
             }
 
             return geometry;
+        }
+
+        /// <summary>Gets the top of the whole energy axis: the spectrum's energy range with X auto-scale on, else MaximumEnergy.</summary>
+        private double EnergyAxisTop => this.isXAxisAutoScaleEnabled && this.spectrum is EdSpectrum main ? main.EnergyRange : this.maximumEnergy;
+
+        /// <summary>Gets the energy range shown: the zoomed or panned one, else the whole axis.</summary>
+        private (double Low, double High) ShownRange() => this.shown ?? (0, this.EnergyAxisTop);
+
+        /// <summary>Gets the energy under an x of the control, in the range shown.</summary>
+        private double EnergyAt(double x)
+        {
+            Rect plot = PlotArea(this.RenderSize);
+            (double low, double high) = this.ShownRange();
+            return low + ((x - plot.Left) / plot.Width * (high - low));
+        }
+
+        /// <summary>Gets the plot's part between two points' x, at the control's size.</summary>
+        private Rect DraggedSpan(Point from, Point to)
+        {
+            Rect plot = PlotArea(this.RenderSize);
+            double left = Math.Max(plot.Left, Math.Min(plot.Right, Math.Min(from.X, to.X)));
+            double right = Math.Max(plot.Left, Math.Min(plot.Right, Math.Max(from.X, to.X)));
+            return new Rect(left, plot.Top, right - left, plot.Height);
         }
 
         private void Set<T>(ref T field, T value)
@@ -260,12 +364,8 @@ namespace NORVOLOR.Extender.Controls.Spectrum
             var main = this.spectrum as EdSpectrum;
             int[] mainCounts = main?.GetCounts();
             double fontSize = SpectrumViewerStyle.AxisFontSize;
-            double majorTick = SpectrumViewerStyle.AxisMajorTickLength;
-            Thickness margin = SpectrumViewerStyle.AxisLabelMargin;
-            double left = (fontSize * 3.5) + margin.Left + margin.Right + majorTick;
-            double bottom = (fontSize * 1.4) + margin.Top + margin.Bottom + majorTick;
-            var plot = new Rect(left, fontSize, Math.Max(1, size.Width - left - fontSize), Math.Max(1, size.Height - bottom - fontSize));
-            double xMax = this.isXAxisAutoScaleEnabled && main != null ? main.EnergyRange : this.maximumEnergy;
+            Rect plot = PlotArea(size);
+            (double xMin, double xMax) = this.ShownRange();
             bool logarithmic = this.yAxisType == ScaleType.Logarithmic;
 
             var traces = this.comparisonSpectra.Select(pair => new { Spectrum = pair.Key, Counts = pair.Key.GetCounts(), Color = pair.Value }).ToList();
@@ -276,12 +376,13 @@ namespace NORVOLOR.Extender.Controls.Spectrum
 
             if (this.isYAxisAutoScaleEnabled)
             {
-                double highest = traces.Select(t => t.Counts.Take(t.Spectrum.EnergyChannel(xMax) + 1).DefaultIfEmpty(0).Max()).DefaultIfEmpty(0).Max();
+                double highest = traces.Select(t => t.Counts.Take(t.Spectrum.EnergyChannel(xMax) + 1).Skip(t.Spectrum.EnergyChannel(xMin))
+                    .DefaultIfEmpty(0).Max()).DefaultIfEmpty(0).Max();
                 this.yMaximum = Math.Max(10, highest * (logarithmic ? 2 : 1.1));
             }
 
             double yMax = this.yMaximum;
-            Func<double, double> x = energy => plot.Left + (energy / xMax * plot.Width);
+            Func<double, double> x = energy => plot.Left + ((energy - xMin) / (xMax - xMin) * plot.Width);
             Func<double, double> y = counts => plot.Bottom - (plot.Height * Math.Min(1, logarithmic
                 ? Math.Log10(1 + Math.Max(0, counts)) / Math.Log10(1 + yMax)
                 : Math.Max(0, counts) / yMax));
@@ -297,7 +398,7 @@ namespace NORVOLOR.Extender.Controls.Spectrum
             }
 
             drawingContext.Pop();
-            this.DrawAxes(drawingContext, plot, xMax, yMax, x, y, pixelsPerDip);
+            this.DrawAxes(drawingContext, plot, xMin, xMax, yMax, x, y, pixelsPerDip);
 
             // The spectrum's label, then each comparison spectrum's in its colour.
             double top = plot.Top + 2;
@@ -316,13 +417,13 @@ namespace NORVOLOR.Extender.Controls.Spectrum
 
             if (main != null)
             {
-                this.DrawPeakLabels(drawingContext, main, mainCounts, plot, xMax, x, y, pixelsPerDip);
+                this.DrawPeakLabels(drawingContext, main, mainCounts, plot, xMin, xMax, x, y, pixelsPerDip);
             }
 
             this.DrawQuantResults(drawingContext, plot, pixelsPerDip);
         }
 
-        private void DrawAxes(DrawingContext drawingContext, Rect plot, double xMax, double yMax, Func<double, double> x, Func<double, double> y, double pixelsPerDip)
+        private void DrawAxes(DrawingContext drawingContext, Rect plot, double xMin, double xMax, double yMax, Func<double, double> x, Func<double, double> y, double pixelsPerDip)
         {
             var pen = new Pen(new SolidColorBrush(SpectrumViewerStyle.AxisColor), SpectrumViewerStyle.AxisLineThickness);
             Thickness margin = SpectrumViewerStyle.AxisLabelMargin;
@@ -333,7 +434,7 @@ namespace NORVOLOR.Extender.Controls.Spectrum
                 drawingContext.DrawLine(pen, plot.BottomLeft, plot.TopLeft);
             }
 
-            foreach (KeyValuePair<double, int> tick in Ticks(xMax, false))
+            foreach (KeyValuePair<double, int> tick in Ticks(xMin, xMax, false))
             {
                 double tickX = x(tick.Key);
                 drawingContext.DrawLine(pen, new Point(tickX, plot.Bottom), new Point(tickX, plot.Bottom + lengths[tick.Value]));
@@ -344,7 +445,7 @@ namespace NORVOLOR.Extender.Controls.Spectrum
                 }
             }
 
-            foreach (KeyValuePair<double, int> tick in Ticks(yMax, this.yAxisType == ScaleType.Logarithmic))
+            foreach (KeyValuePair<double, int> tick in Ticks(0, yMax, this.yAxisType == ScaleType.Logarithmic))
             {
                 double tickY = y(tick.Key);
                 drawingContext.DrawLine(pen, new Point(plot.Left, tickY), new Point(plot.Left - lengths[tick.Value], tickY));
@@ -366,10 +467,10 @@ namespace NORVOLOR.Extender.Controls.Spectrum
         }
 
         /// <summary>Labels each line at its peak, in energy order, every second label in the alternate colours and one row higher.</summary>
-        private void DrawPeakLabels(DrawingContext drawingContext, EdSpectrum main, int[] counts, Rect plot, double xMax, Func<double, double> x, Func<double, double> y, double pixelsPerDip)
+        private void DrawPeakLabels(DrawingContext drawingContext, EdSpectrum main, int[] counts, Rect plot, double xMin, double xMax, Func<double, double> x, Func<double, double> y, double pixelsPerDip)
         {
             var border = new Pen(new SolidColorBrush(SpectrumViewerStyle.SpectrumPeakLabelBorderColor), 1);
-            XRayLine[] lines = main.PeakLabels.Where(line => line.Energy <= xMax).OrderBy(line => line.Energy).ToArray();
+            XRayLine[] lines = main.PeakLabels.Where(line => line.Energy >= xMin && line.Energy <= xMax).OrderBy(line => line.Energy).ToArray();
             for (int i = 0; i < lines.Length; i++)
             {
                 bool alternate = i % 2 == 1;
