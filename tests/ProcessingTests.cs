@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
+using NORVOLOR.Extender.Acquisition;
+using NORVOLOR.Extender.Acquisition.Ed;
 using NORVOLOR.Extender.Common;
 using NORVOLOR.Extender.Data;
 using NORVOLOR.Extender.Data.Ed;
@@ -64,6 +67,42 @@ namespace NORVOLOR.Extender.Testharness.Tests
                 Assert.Equal(elements, OIHelper.EdSpectrumProcessing.IdentifyElements(spectrum, OIHelper.AutoIdSettings));
                 Assert.Equal(elements, spectrum.IdentifiedElements);
             }
+        }
+
+        /// <summary>
+        /// On 1 s spectra of the field, auto-ID names no element the field does not hold (no Cf for
+        /// Ca K-alpha, no Er for Co K-alpha); on 10 s it finds every element of the field it shows.
+        /// </summary>
+        [Fact]
+        public void IdentifyElementsNamesOnlyTheFieldsElementsAndEachThatItShows()
+        {
+            int[] field = SimulatedSpecimen.Phases.SelectMany(p => p.Composition.Keys).ToArray();
+            EdSpectrum[] spectra = AcquireField(20);
+
+            Assert.All(spectra, s => Assert.Empty(OIHelper.EdSpectrumProcessing.IdentifyElements(s, OIHelper.AutoIdSettings).Except(field)));
+            var found = OIHelper.EdSpectrumProcessing.IdentifyElements(Sum(spectra.Take(10)), OIHelper.AutoIdSettings);
+            Assert.Equal(new[] { 8, 14, 20, 22, 24, 26, 27, 28 }, found.Where(z => z != 6)); // carbon (0.2 wt%) now and then
+        }
+
+        /// <summary>
+        /// Un-normalised totals come near 100 wt% whatever the mean atomic number (the field's is
+        /// about 15, the tungsten particle's 64), and oxygen by difference on the field near its 3 wt%.
+        /// </summary>
+        [Fact]
+        public void UnnormalisedTotalsComeNear100AndOxygenByDifferenceNearItsShare()
+        {
+            EdSpectrum field = Sum(AcquireField(10));
+            OIHelper.SEMQuantSettings.Normalised = false;
+            foreach (IEdSpectrum spectrum in new[] { Load("Nickel"), Load("Preview spectrum"), Load("Tungsten particle"), field })
+            {
+                OIHelper.EdSpectrumProcessing.IdentifyElements(spectrum, OIHelper.AutoIdSettings);
+                var results = OIHelper.EdSpectrumProcessing.SEMQuantifySpectrum(spectrum, OIHelper.SEMQuantSettings).Results;
+                Assert.InRange(results.Sum(r => r.WeightPercent), 96, 104);
+            }
+
+            OIHelper.SEMQuantSettings.ProcessingOption = ProcessingOption.ElementByDifference;
+            var oxygen = OIHelper.EdSpectrumProcessing.SEMQuantifySpectrum(field, OIHelper.SEMQuantSettings).Results.Single(r => r.AtomicNumber == 8);
+            Assert.InRange(oxygen.WeightPercent, 1, 8);
         }
 
         [Fact]
@@ -294,6 +333,39 @@ namespace NORVOLOR.Extender.Testharness.Tests
             }
 
             Assert.Throws<ArgumentException>(() => OIHelper.EdSpectrumProcessing.CreateBitmap(spectrum, 0, 120));
+        }
+
+        /// <summary>
+        /// Acquires 1 s FixedTime spectra of the field with MainForm's settings (capability indices
+        /// 3, 1 and 1, the microscope region), each on a server of its own so that they run together.
+        /// </summary>
+        private static EdSpectrum[] AcquireField(int count)
+        {
+            var servers = Enumerable.Range(0, count).Select(i => AcquireFactory.CreateEdSpectrumServer()).ToArray();
+            var spectra = servers.Select(server =>
+            {
+                IEdSpectrumSettings settings = AcquireFactory.CreateEdSpectrumSettings();
+                settings.EdSettings.AcquisitionMode = EdAcquireMode.FixedTime;
+                settings.EdSettings.AcquisitionTime = TimeSpan.FromSeconds(1);
+                settings.EdSettings.ProcessTime = settings.EdCapabilities.AllowedProcessTimes[3];
+                settings.EdSettings.EnergyRange = settings.EdCapabilities.AllowedEnergyRanges[1];
+                settings.EdSettings.NumberOfChannels = settings.EdCapabilities.AllowedNumberOfChannels[1];
+                settings.ScanSettings.AcquisitionRegion.CreateMicroscopeRegion();
+                return (EdSpectrum)server.StartAcquisition(settings);
+            }).ToArray();
+            Assert.True(FormPump.Until(() => servers.All(s => !s.IsAcquiring), 15));
+            return spectra;
+        }
+
+        private static EdSpectrum Sum(IEnumerable<EdSpectrum> spectra)
+        {
+            var sum = new EdSpectrum(2048, 20);
+            foreach (EdSpectrum spectrum in spectra)
+            {
+                sum.AddCounts(spectrum.GetCounts(), spectrum.RealTimeSeconds, spectrum.LiveTimeSeconds);
+            }
+
+            return sum;
         }
 
         private static IEdSpectrum Load(string name)

@@ -131,7 +131,7 @@ namespace NORVOLOR.Extender.Acquisition
                 for (int i = 0; i < channels; i++)
                 {
                     double energy = (i + 0.5) * width;
-                    weights[i] += energy < BeamEnergy ? kramers * (BeamEnergy - energy) / energy * EdDetectorResponse.Efficiency(energy) * width : 0;
+                    weights[i] += part.Value * Continuum(part.Key.MeanAtomicNumber, energy) * width;
                 }
 
                 if (range < BeamEnergy)
@@ -158,6 +158,16 @@ namespace NORVOLOR.Extender.Acquisition
 
             weights[channels] = 1.0;
             return weights;
+        }
+
+        /// <summary>
+        /// Gets the continuum per keV at an energy, relative to a K line, that a phase of a mean
+        /// atomic number emits through the detector window: Kramers' law, which the quantification
+        /// uses too.
+        /// </summary>
+        internal static double Continuum(double meanAtomicNumber, double energy)
+        {
+            return energy < BeamEnergy ? ContinuumConstant * meanAtomicNumber * (BeamEnergy - energy) / energy * EdDetectorResponse.Efficiency(energy) : 0;
         }
 
         /// <summary>

@@ -28,14 +28,14 @@ namespace NORVOLOR.Extender.Processing.Ed
         private const double BackgroundUncertainty = 0.05;
 
         /// <summary>
-        /// Finds the elements whose principal line stands clearly above its background, from the
+        /// Finds the elements whose principal line stands clearly above its background and whose
+        /// other lines in range are there as it predicts (<see cref="ShowsItsLines"/>), from the
         /// highest-energy line down. A peak goes to the element with the line nearest its centroid
         /// (the tail of Ni K-alpha is no ytterbium), and the lower lines of each element found are
-        /// stripped from the counts (their areas from its principal line's, in the ratio of
-        /// RelativeIntensity times <see cref="EdDetectorResponse.Efficiency"/>, down to the continuum at most): the
-        /// Fe L-alpha peak is no fluorine, but oxygen beside Cr L-alpha is still found. Known
-        /// elements are always in the result, excluded and disabled ones never. Replaces the
-        /// spectrum's identified elements with the result, which is ascending.
+        /// stripped from the counts (their areas by <see cref="PredictedArea"/>, down to the
+        /// continuum at most): the Fe L-alpha peak is no fluorine, but oxygen beside Cr L-alpha is
+        /// still found. Known elements are always in the result, excluded and disabled ones never.
+        /// Replaces the spectrum's identified elements with the result, which is ascending.
         /// </summary>
         public IEnumerable<int> IdentifyElements(IEdSpectrum spectrum, IAutoIdSettings settings)
         {
@@ -47,21 +47,23 @@ namespace NORVOLOR.Extender.Processing.Ed
             XRayLine[] principals = Enumerable.Range(1, ElementProperties.MaximumAtomicNumber)
                 .Select(z => XRayLines.GetPrincipalLine(z, range)).Where(l => l != null).OrderByDescending(l => l.Energy).ToArray();
 
-            // The elements that may explain a peak: those with a peak at their principal line, and
-            // the known ones.
-            var explainers = principals.Where(l => StandsOut(edSpectrum, counts, residual, l.Energy, out _, out _))
+            // The elements that may explain a peak: those with a peak at their principal line and
+            // their other lines there, and the known ones.
+            var explainers = principals
+                .Where(l => StandsOut(edSpectrum, counts, residual, background, l.Energy, out _, out double area) && ShowsItsLines(edSpectrum, counts, residual, background, l, area))
                 .Select(l => l.AtomicNumber).Concat(settings.KnownElements).Distinct().ToArray();
             var found = new List<int>();
             foreach (XRayLine principal in principals)
             {
                 int z = principal.AtomicNumber;
-                if (StandsOut(edSpectrum, counts, residual, principal.Energy, out double centroid, out double area)
+                if (StandsOut(edSpectrum, counts, residual, background, principal.Energy, out double centroid, out double area)
+                    && ShowsItsLines(edSpectrum, counts, residual, background, principal, area)
                     && IsBestExplanation(z, centroid, explainers, range))
                 {
                     found.Add(z);
                     foreach (XRayLine line in XRayLines.GetLines(z).Where(l => l.Energy < principal.Energy))
                     {
-                        double lineArea = area * line.RelativeIntensity * EdDetectorResponse.Efficiency(line.Energy) / (principal.RelativeIntensity * EdDetectorResponse.Efficiency(principal.Energy));
+                        double lineArea = PredictedArea(line, principal, area);
                         for (int i = 0; i < residual.Length; i++)
                         {
                             residual[i] = Math.Max(residual[i] - Gaussian(edSpectrum, lineArea, line.Energy, i), Math.Min(residual[i], background[i]));
@@ -234,10 +236,11 @@ namespace NORVOLOR.Extender.Processing.Ed
         /// Tells whether the residual counts within 0.6 FWHM of an energy stand more than
         /// <see cref="DetectionSigma"/> sigma (of the counts' noise and the
         /// <see cref="BackgroundUncertainty"/>) above the mean of the windows 1.2 to 2 FWHM either
-        /// side; gives the peak's area and its centroid (a mean shift from the highest channel
+        /// side and above the background (the bump that SNIP leaves under a strong stripped line,
+        /// such as Fe L-alpha beside F K-alpha, is no peak); gives the peak's area and its centroid (a mean shift from the highest channel
         /// within half a FWHM of the energy).
         /// </summary>
-        private static bool StandsOut(EdSpectrum spectrum, int[] counts, double[] residual, double energy, out double centroid, out double area)
+        private static bool StandsOut(EdSpectrum spectrum, int[] counts, double[] residual, double[] background, double energy, out double centroid, out double area)
         {
             double fwhm = EdDetectorResponse.Fwhm(energy);
             centroid = energy;
@@ -246,8 +249,8 @@ namespace NORVOLOR.Extender.Processing.Ed
             {
                 int first = spectrum.EnergyChannel(from), last = spectrum.EnergyChannel(to);
                 return from < 0 || to > spectrum.EnergyRange
-                    ? new double[3]
-                    : new double[] { residual.Skip(first).Take(last - first + 1).Sum(), counts.Skip(first).Take(last - first + 1).Sum(), last - first + 1 };
+                    ? new double[4]
+                    : new double[] { residual.Skip(first).Take(last - first + 1).Sum(), counts.Skip(first).Take(last - first + 1).Sum(), last - first + 1, background.Skip(first).Take(last - first + 1).Sum() };
             }
 
             double[] peak = Window(energy - (0.6 * fwhm), energy + (0.6 * fwhm));
@@ -261,7 +264,7 @@ namespace NORVOLOR.Extender.Processing.Ed
 
             double level = (low[0] + high[0]) / sideChannels, under = peak[2] * level;
             double noise = peak[1] + (peak[2] * peak[2] * (low[1] + high[1]) / sideChannels / sideChannels);
-            if (peak[0] - under <= DetectionSigma * Math.Sqrt(noise + Math.Pow(BackgroundUncertainty * under, 2)))
+            if (Math.Min(peak[0] - under, peak[0] - peak[3]) <= DetectionSigma * Math.Sqrt(noise + Math.Pow(BackgroundUncertainty * Math.Max(under, peak[3]), 2)))
             {
                 return false;
             }
@@ -288,6 +291,50 @@ namespace NORVOLOR.Extender.Processing.Ed
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// Tells whether the spectrum shows the element's other lines in range as its principal
+        /// line's area predicts them (<see cref="PredictedArea"/>). A line is missing when the
+        /// residual counts within 0.6 FWHM of it stand above the background, or above the lower of
+        /// the side windows of <see cref="StandsOut"/> (a cluster of lines lifts the one or the
+        /// other), by less than half its predicted peak and short of it by more than
+        /// <see cref="DetectionSigma"/> sigma: so Co K-alpha is no Er L-alpha without Er M-alpha.
+        /// </summary>
+        private static bool ShowsItsLines(EdSpectrum spectrum, int[] counts, double[] residual, double[] background, XRayLine principal, double area)
+        {
+            double Mean(double from, double to) => residual.Skip(spectrum.EnergyChannel(from)).Take(spectrum.EnergyChannel(to) - spectrum.EnergyChannel(from) + 1).Average();
+            foreach (XRayLine line in XRayLines.GetLines(principal.AtomicNumber).Where(l => l.LineType != principal.LineType && l.Energy <= spectrum.EnergyRange))
+            {
+                double fwhm = EdDetectorResponse.Fwhm(line.Energy), lineArea = PredictedArea(line, principal, area);
+                double level = Math.Min(Mean(line.Energy - (2 * fwhm), line.Energy - (1.2 * fwhm)), Mean(line.Energy + (1.2 * fwhm), line.Energy + (2 * fwhm)));
+                double aboveBackground = 0, aboveSides = 0, predicted = 0, noise = 0, under = 0;
+                for (int i = spectrum.EnergyChannel(line.Energy - (0.6 * fwhm)); i <= spectrum.EnergyChannel(line.Energy + (0.6 * fwhm)); i++)
+                {
+                    aboveBackground += residual[i] - background[i];
+                    aboveSides += residual[i] - level;
+                    predicted += Gaussian(spectrum, lineArea, line.Energy, i);
+                    noise += counts[i];
+                    under += background[i];
+                }
+
+                double shown = Math.Max(aboveBackground, aboveSides);
+                if (shown < predicted / 2 && predicted - shown > DetectionSigma * Math.Sqrt(noise + Math.Pow(BackgroundUncertainty * under, 2)))
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Gets the area of one of an element's lines from that of its principal line, in the ratio
+        /// of RelativeIntensity times <see cref="EdDetectorResponse.Efficiency"/>.
+        /// </summary>
+        private static double PredictedArea(XRayLine line, XRayLine principal, double principalArea)
+        {
+            return principalArea * line.RelativeIntensity * EdDetectorResponse.Efficiency(line.Energy) / (principal.RelativeIntensity * EdDetectorResponse.Efficiency(principal.Energy));
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using NORVOLOR.Extender.Acquisition;
 using NORVOLOR.Extender.Common;
 using NORVOLOR.Extender.Data.Ed;
 using NORVOLOR.Extender.Processing.Ed;
@@ -14,20 +15,14 @@ namespace NORVOLOR.Extender.Processing.Quant
     /// peaks at every line in range of the measured and deconvolution elements are fitted together
     /// by weighted least squares, which also gives each area's counting-statistics sigma. An
     /// element's weight percent is its principal line's area divided by a simple sensitivity:
-    /// the line's RelativeIntensity times the detector efficiency at its energy times
-    /// <see cref="PeakToBackground"/> times the whole continuum's counts. The stand-in makes NO
-    /// matrix (ZAF) and NO coating correction; the coating, the ion type and the number of ions are
-    /// kept in the settings only.
+    /// the line's RelativeIntensity times the detector efficiency at its energy times the counts
+    /// that a unit of line intensity brings, which the continuum between the lines gives through
+    /// Kramers' law (<see cref="SimulatedSpecimen.Continuum"/>) for the mean atomic number of the
+    /// composition found. The stand-in makes NO matrix (ZAF) and NO coating correction; the
+    /// coating, the ion type and the number of ions are kept in the settings only.
     /// </summary>
     internal static class SEMQuantification
     {
-        /// <summary>
-        /// Counts in a pure element's line of unit intensity per count of continuum over 0 to 20
-        /// keV: a Kramers continuum for a mean atomic number of about 20. Un-normalised totals
-        /// are only as good as that.
-        /// </summary>
-        internal const double PeakToBackground = 2.75;
-
         private const string NoCorrection = "The stand-in makes no matrix or coating correction.";
 
         /// <summary>Standard atomic weights of elements 1 to 103 (mass number for unstable ones).</summary>
@@ -76,10 +71,10 @@ namespace NORVOLOR.Extender.Processing.Quant
             }
 
             double[] background = EdSpectrumProcessing.Background(spectrum, counts);
-            double scale = 100 / (PeakToBackground * Math.Max(1, background.Sum()));
             var fitted = measured.Union(settings.DeconvolutionElements).Where(z => XRayLines.GetPrincipalLine(z, range) != null).ToArray();
             XRayLine[] lines = fitted.SelectMany(z => XRayLines.GetLines(z).Where(l => l.Energy <= range)).ToArray();
             (double[] areas, double[] sigmas) = Fit(spectrum, counts, background, lines);
+            double scale = 100 / CountsPerIntensity(spectrum, counts, lines);
 
             var notes = new List<string>();
             var results = new SortedDictionary<int, QuantResult>();
@@ -111,12 +106,29 @@ namespace NORVOLOR.Extender.Processing.Quant
                 }
             }
 
+            // The weights so far are for a mean atomic number of 1, as the continuum grows with it:
+            // scale them by that of the composition found, the computed element's share included.
+            double Combined(double factor) => settings.ProcessingOption == ProcessingOption.ElementByDifference
+                ? 100 - (factor * results.Values.Sum(r => r.WeightPercent))
+                : factor * results.Values.Sum(r => r.WeightPercent / AtomicWeights[r.AtomicNumber - 1] * (Valences[r.AtomicNumber - 1] - '0') / 2) * AtomicWeights[7];
+            double meanZ = 1;
+            for (double previous = 0; Math.Abs(meanZ - previous) > 1e-9 * meanZ;)
+            {
+                previous = meanZ;
+                double other = computed ? Math.Max(0, Combined(previous)) : 0;
+                double sum = (previous * results.Values.Sum(r => r.WeightPercent)) + other;
+                meanZ = sum > 0 ? ((previous * results.Values.Sum(r => r.WeightPercent * r.AtomicNumber)) + (other * combined)) / sum : previous;
+            }
+
+            foreach (QuantResult result in results.Values)
+            {
+                result.WeightPercent *= meanZ;
+                result.WeightPercentSigma *= meanZ;
+            }
+
             if (computed)
             {
-                double rest = results.Values.Sum(r => r.WeightPercent);
-                double weight = settings.ProcessingOption == ProcessingOption.ElementByDifference
-                    ? 100 - rest
-                    : results.Values.Sum(r => r.WeightPercent / AtomicWeights[r.AtomicNumber - 1] * (Valences[r.AtomicNumber - 1] - '0') / 2) * AtomicWeights[7];
+                double weight = Combined(1);
                 if (weight < 0)
                 {
                     notes.Add(Symbol(combined) + " by difference is below zero: the rest adds to more than 100 %.");
@@ -156,6 +168,29 @@ namespace NORVOLOR.Extender.Processing.Quant
 
         private static string Symbol(int atomicNumber) => ElementProperties.GetElementSymbol(atomicNumber);
 
+        /// <summary>Tells whether an energy lies within 1.5 FWHM of any of the lines.</summary>
+        private static bool NearALine(XRayLine[] lines, double energy) => lines.Any(l => Math.Abs(l.Energy - energy) <= 1.5 * EdDetectorResponse.Fwhm(l.Energy));
+
+        /// <summary>
+        /// Gets the counts that a unit of line intensity brings, for a mean atomic number of 1: the
+        /// counts of the channels away from the lines, which hold only continuum, over the continuum
+        /// that <see cref="SimulatedSpecimen.Continuum"/> gives them.
+        /// </summary>
+        private static double CountsPerIntensity(EdSpectrum spectrum, int[] counts, XRayLine[] lines)
+        {
+            double measured = 0, model = 0;
+            for (int i = 0; i < counts.Length; i++)
+            {
+                if (!NearALine(lines, spectrum.ChannelEnergy(i)))
+                {
+                    measured += counts[i];
+                    model += SimulatedSpecimen.Continuum(1, spectrum.ChannelEnergy(i)) * spectrum.EnergyPerChannel;
+                }
+            }
+
+            return Math.Max(1, measured) / model;
+        }
+
         /// <summary>
         /// Fits unit-area Gaussians at the lines to the background-subtracted counts within 1.5
         /// FWHM of any line, weighting each channel by 1 / counts; returns the areas and their
@@ -169,8 +204,7 @@ namespace NORVOLOR.Extender.Processing.Quant
             var shape = new double[n];
             for (int i = 0; i < counts.Length; i++)
             {
-                double energy = spectrum.ChannelEnergy(i);
-                if (!lines.Any(l => Math.Abs(l.Energy - energy) <= 1.5 * EdDetectorResponse.Fwhm(l.Energy)))
+                if (!NearALine(lines, spectrum.ChannelEnergy(i)))
                 {
                     continue;
                 }
