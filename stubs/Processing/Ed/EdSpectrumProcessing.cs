@@ -237,8 +237,8 @@ namespace NORVOLOR.Extender.Processing.Ed
         /// <see cref="DetectionSigma"/> sigma (of the counts' noise and the
         /// <see cref="BackgroundUncertainty"/>) above the mean of the windows 1.2 to 2 FWHM either
         /// side and above the background (the bump that SNIP leaves under a strong stripped line,
-        /// such as Fe L-alpha beside F K-alpha, is no peak); gives the peak's area and its centroid (a mean shift from the highest channel
-        /// within half a FWHM of the energy).
+        /// such as Fe L-alpha beside F K-alpha, is no peak); gives the peak's area and its centroid
+        /// (a mean shift from the highest channel within half a FWHM of the energy).
         /// </summary>
         private static bool StandsOut(EdSpectrum spectrum, int[] counts, double[] residual, double[] background, double energy, out double centroid, out double area)
         {
