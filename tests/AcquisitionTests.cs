@@ -230,7 +230,7 @@ namespace NORVOLOR.Extender.Testharness.Tests
             }
         }
 
-        private static IEdSpectrumSettings Configure(IEdSpectrumSettings settings, EdAcquireMode mode, double seconds)
+        internal static IEdSpectrumSettings Configure(IEdSpectrumSettings settings, EdAcquireMode mode, double seconds)
         {
             // As MainForm: capability indices 3, 1 and 1, the microscope region.
             settings.EdSettings.AcquisitionMode = mode;

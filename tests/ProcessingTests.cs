@@ -336,23 +336,14 @@ namespace NORVOLOR.Extender.Testharness.Tests
         }
 
         /// <summary>
-        /// Acquires 1 s FixedTime spectra of the field with MainForm's settings (capability indices
-        /// 3, 1 and 1, the microscope region), each on a server of its own so that they run together.
+        /// Acquires 1 s FixedTime spectra of the field with MainForm's settings, each on a server of
+        /// its own so that they run together.
         /// </summary>
         private static EdSpectrum[] AcquireField(int count)
         {
             var servers = Enumerable.Range(0, count).Select(i => AcquireFactory.CreateEdSpectrumServer()).ToArray();
-            var spectra = servers.Select(server =>
-            {
-                IEdSpectrumSettings settings = AcquireFactory.CreateEdSpectrumSettings();
-                settings.EdSettings.AcquisitionMode = EdAcquireMode.FixedTime;
-                settings.EdSettings.AcquisitionTime = TimeSpan.FromSeconds(1);
-                settings.EdSettings.ProcessTime = settings.EdCapabilities.AllowedProcessTimes[3];
-                settings.EdSettings.EnergyRange = settings.EdCapabilities.AllowedEnergyRanges[1];
-                settings.EdSettings.NumberOfChannels = settings.EdCapabilities.AllowedNumberOfChannels[1];
-                settings.ScanSettings.AcquisitionRegion.CreateMicroscopeRegion();
-                return (EdSpectrum)server.StartAcquisition(settings);
-            }).ToArray();
+            var spectra = servers.Select(server => (EdSpectrum)server.StartAcquisition(
+                AcquisitionTests.Configure(AcquireFactory.CreateEdSpectrumSettings(), EdAcquireMode.FixedTime, 1))).ToArray();
             Assert.True(FormPump.Until(() => servers.All(s => !s.IsAcquiring), 15));
             return spectra;
         }
