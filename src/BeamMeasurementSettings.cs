@@ -89,10 +89,11 @@ namespace NORVOLOR.Extender.Testharness
 
         void OnFormClosing(object sender, FormClosingEventArgs e)
         {
-            // All three values are written again on close, whichever way the form is closed.
-            OIHelper.QuantCalibrationSettings.EdSettings.ProcessTime = (int)this.ProcesstimeCombobox.SelectedValue;
-            OIHelper.QuantCalibrationSettings.EdSettings.NumberOfChannels = (int)this.NumberofchannelsCombobox.SelectedValue;
-            OIHelper.QuantCalibrationSettings.EdSettings.EnergyRange = (int)this.EnergyRangeCombobox.SelectedValue;
+            // All three values are written again on close, whichever way the form is closed; a
+            // combo with no value (an empty list) leaves its setting as it was.
+            this.ProcesstimeCombobox_SelectedValueChanged(sender, e);
+            this.NumberofchannelsCombobox_SelectedValueChanged(sender, e);
+            this.EnergyRangeCombobox_SelectedValueChanged(sender, e);
         }
 
         private void OKButton_Click(object sender, EventArgs e)

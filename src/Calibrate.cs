@@ -24,6 +24,9 @@ namespace NORVOLOR.Extender.Testharness
         public Calibrate()
         {
             this.InitializeComponent();
+            // BeginInvoke needs the window handle, and a measurement already running may report
+            // before the form is shown.
+            this.CreateHandle();
 
             this.controller = OIHelper.QuantCalibrationController;
             this.controller.MeasurementProgress += this.OnMeasurementProgress;

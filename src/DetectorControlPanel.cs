@@ -58,8 +58,8 @@ namespace NORVOLOR.Extender.Testharness
         private Button btnOperate;
 
         /// <summary>
-        /// When currentDetector is null, no handlers are attached and every label keeps its
-        /// designer placeholder text.
+        /// When currentDetector is null, no handlers are attached, every label keeps its
+        /// designer placeholder text and the command buttons are disabled.
         /// </summary>
         public DetectorControlPanel(IEdDetectorControl currentDetector)
         {
@@ -71,7 +71,9 @@ namespace NORVOLOR.Extender.Testharness
             {
                 this.currentDetector = currentDetector;
                 // Handlers are attached before the first status read, so a change that arrives
-                // during construction still queues a refresh.
+                // during construction still queues a refresh. The window handle is created first,
+                // because BeginInvoke can queue one only once the form has a handle.
+                this.CreateHandle();
                 this.currentDetector.SlideControl.StatusChanged += OnDetectorSlideStatusChanged;
                 this.currentDetector.ThermalControl.StatusChanged += OnDetectorOperatingStatusChanged;
                 // A detector may have no shutter. In that case the shutter group is hidden and its
@@ -96,6 +98,14 @@ namespace NORVOLOR.Extender.Testharness
                 this.tbDelay.Text = this.currentDetector.OverloadControl.Status.OverloadDelay.ToString("F2", CultureInfo.InvariantCulture);
                 this.tbThreshold.Text = this.currentDetector.OverloadControl.Status.OverloadThreshold.ToString(
                     "F2", CultureInfo.InvariantCulture);
+            }
+            else
+            {
+                // With no detector there is nothing to command, so the command groups are disabled.
+                this.gbSlideControl.Enabled = false;
+                this.gbThermalControl.Enabled = false;
+                this.gbShutterControl.Enabled = false;
+                this.gbOverloadControl.Enabled = false;
             }
         }
 
@@ -333,9 +343,13 @@ namespace NORVOLOR.Extender.Testharness
         private void SetOverloadValueButton_Click(object sender, EventArgs e)
         {
             // Input must use the invariant format with '.' as the decimal separator. Both values
-            // are parsed before either is sent.
-            var delayValue = float.Parse(this.tbDelay.Text, CultureInfo.InvariantCulture);
-            var thresholdValue = float.Parse(this.tbThreshold.Text, CultureInfo.InvariantCulture);
+            // are parsed before either is sent, and text that does not parse sends neither.
+            float delayValue, thresholdValue;
+            if (!float.TryParse(this.tbDelay.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out delayValue)
+                || !float.TryParse(this.tbThreshold.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out thresholdValue))
+            {
+                return;
+            }
             // Delay and threshold are checked and applied independently. One can be accepted while
             // the other is refused.
             if (currentDetector.OverloadControl.CanSetOverloadDelay(delayValue))

@@ -243,20 +243,31 @@ namespace NORVOLOR.Extender.Testharness
         /// <param name="e">The <see cref="AcquisitionFinishedEventArgs{IEdSpectrum}"/> instance containing the event data.</param>
         private void OnEdSpectrumExperimentFinished(object sender, AcquisitionFinishedEventArgs<IEdSpectrum> e)
         {
-            // These three steps run synchronously on the raising thread, before the posted work.
-            // No timer tick or property update then follows the final refresh below.
+            // This step runs synchronously on the raising thread, before the posted work. No
+            // property update then follows the final refresh below.
             e.Value.PropertyChanged -= this.OnPropertyChanged;
-            this.tmrIdentifyElements.Tick -= this.OnIdentifyTimerTicked;
-            this.tmrIdentifyElements.Enabled = false;
 
             // The final auto-ID, table update and quantification run once more, on the finished
             // spectrum. spectrumViewer.Spectrum may by now be a different spectrum from e.Value.
             this.BeginInvoke(
                 new Action(() =>
                 {
+                    // The timer is stopped in this posted work, which runs after the work posted
+                    // when the experiment started, even for an acquisition that finished before
+                    // that ran. No timer tick then follows the final refresh.
+                    this.tmrIdentifyElements.Tick -= this.OnIdentifyTimerTicked;
+                    this.tmrIdentifyElements.Enabled = false;
                     this.DoAutoID();
                     this.UpdatePeriodicTable();
-                    this.DoQuant();
+                    try
+                    {
+                        this.DoQuant();
+                    }
+                    catch (FormatException)
+                    {
+                        // A settings box that does not hold a number skips the quantification;
+                        // the queue entry below is still removed.
+                    }
 
                     // A finished spectrum may not be in the map, for example when it was not
                     // started from this form. Only tracked spectra are removed from the queue
@@ -761,8 +772,14 @@ namespace NORVOLOR.Extender.Testharness
             this.tbPointX.Text = string.Empty;
             this.tbPointY.Text = string.Empty;
   
-            // Dwell time is stored in microseconds.
-            int dwellTime = int.Parse(this.tbDwellTime.Text, CultureInfo.InvariantCulture);
+            // Dwell time is stored in microseconds. A box that does not hold a whole number, here
+            // or for the frames or the scan size below, starts nothing.
+            int dwellTime;
+            if (!int.TryParse(this.tbDwellTime.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out dwellTime))
+            {
+                return;
+            }
+
             {
                 // Clamps the requested dwell time into the hardware range. For example, with a
                 // maximum of 1000 µs, an entry of 5000 is stored as 1000.
@@ -790,10 +807,22 @@ namespace NORVOLOR.Extender.Testharness
                 (ImageInputSources)this.cbInputSignal.SelectedItem,
                 true);
 
-            scanSettings.FrameCount = int.Parse(this.tbNumberOfFrames.Text, CultureInfo.InvariantCulture);
+            int frameCount;
+            if (!int.TryParse(this.tbNumberOfFrames.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out frameCount))
+            {
+                return;
+            }
+
+            scanSettings.FrameCount = frameCount;
             // The magnification passed on is the reciprocal of the selected scan size. For
             // example, "512" gives 1/512 ≈ 0.00195.
-            double magnification = 1 / double.Parse(this.cbImageScanSize.Text, CultureInfo.InvariantCulture);
+            double scanSize;
+            if (!double.TryParse(this.cbImageScanSize.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out scanSize))
+            {
+                return;
+            }
+
+            double magnification = 1 / scanSize;
 
             scanSettings.AcquisitionRegion.CreateFullFieldRegion(magnification);
 
@@ -908,8 +937,7 @@ namespace NORVOLOR.Extender.Testharness
                 short heigth = (short)this.spectrumViewer.ActualHeight;
                 // The bitmap is rendered before the dialog opens, so a cancelled dialog still pays
                 // for the render.
-                Bitmap bmp = OIHelper.EdSpectrumProcessing.CreateBitmap(this.spectrumViewer.Spectrum, width, heigth);
-
+                using (Bitmap bmp = OIHelper.EdSpectrumProcessing.CreateBitmap(this.spectrumViewer.Spectrum, width, heigth))
                 using (SaveFileDialog saveFileDialogue = new SaveFileDialog())
                 {
                     saveFileDialogue.Filter = filter;
@@ -1400,7 +1428,14 @@ namespace NORVOLOR.Extender.Testharness
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void DoQuantButton_Click(object sender, EventArgs e)
         {
-            this.DoQuant();
+            try
+            {
+                this.DoQuant();
+            }
+            catch (FormatException)
+            {
+                // A settings box that does not hold a number leaves the results as they were.
+            }
         }
 
         /// <summary>
@@ -1408,8 +1443,9 @@ namespace NORVOLOR.Extender.Testharness
         /// </summary>
         private void DoQuant()
         {
-            // The text boxes are parsed in the invariant culture. A bad entry throws
-            // FormatException from here, before the results grid is cleared.
+            // The text boxes are parsed in the invariant culture, with '.' as the only decimal
+            // separator. A bad entry throws FormatException from here, before the results grid is
+            // cleared; the callers catch it.
             switch (OIHelper.SEMQuantSettings.ProcessingOption)
             {
                 case ProcessingOption.ElementByDifference:
@@ -1422,7 +1458,7 @@ namespace NORVOLOR.Extender.Testharness
                     // tbCombinedElement holds; only the number of ions comes from the form.
                     OIHelper.SEMQuantSettings.CombinedElement = 8;
                     OIHelper.SEMQuantSettings.TypeOfIon = IonType.OxygenSEM;
-                    OIHelper.SEMQuantSettings.NumberOfIons = double.Parse(this.tbNumberOfIons.Text, CultureInfo.InvariantCulture);
+                    OIHelper.SEMQuantSettings.NumberOfIons = double.Parse(this.tbNumberOfIons.Text, NumberStyles.Float, CultureInfo.InvariantCulture);
                     break;
                 default:
                     break;
@@ -1433,8 +1469,8 @@ namespace NORVOLOR.Extender.Testharness
             if (this.cbIsCoated.Checked)
             {
                 OIHelper.SEMQuantSettings.SampleCoating.IsCoated = true;
-                OIHelper.SEMQuantSettings.SampleCoating.Thickness = double.Parse(this.tbThickness.Text, CultureInfo.InvariantCulture);
-                OIHelper.SEMQuantSettings.SampleCoating.Density = double.Parse(this.tbDensity.Text, CultureInfo.InvariantCulture);
+                OIHelper.SEMQuantSettings.SampleCoating.Thickness = double.Parse(this.tbThickness.Text, NumberStyles.Float, CultureInfo.InvariantCulture);
+                OIHelper.SEMQuantSettings.SampleCoating.Density = double.Parse(this.tbDensity.Text, NumberStyles.Float, CultureInfo.InvariantCulture);
                 OIHelper.SEMQuantSettings.SampleCoating.CoatingElement = int.Parse(this.tbCoatingElement.Text, CultureInfo.InvariantCulture);
             }
             else
@@ -1446,7 +1482,7 @@ namespace NORVOLOR.Extender.Testharness
             if (this.cbThresholding.Checked)
             {
                 OIHelper.SEMQuantSettings.Thresholding = true;
-                OIHelper.SEMQuantSettings.SigmaLevel = double.Parse(this.tbSigmaLevel.Text, CultureInfo.InvariantCulture);
+                OIHelper.SEMQuantSettings.SigmaLevel = double.Parse(this.tbSigmaLevel.Text, NumberStyles.Float, CultureInfo.InvariantCulture);
             }
             else
             {

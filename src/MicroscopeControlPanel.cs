@@ -54,6 +54,9 @@ namespace NORVOLOR.Extender.Testharness
         public MicroscopeControlPanel()
         {
             InitializeComponent();
+            // BeginInvoke needs the window handle, and the controller may raise its first event
+            // before the form is shown.
+            this.CreateHandle();
 
             microscopeController = AcquireFactory.CreateMicroscopeControl();
             microscopeController.ColumnChange += OnMicroscopeColumnChange;
@@ -76,12 +79,13 @@ namespace NORVOLOR.Extender.Testharness
         }
 
         /// <summary>
-        /// Returns null for empty or unparseable text. Parsing follows the current culture.
+        /// Returns null for empty or unparseable text. Parsing uses the invariant format that the
+        /// boxes are filled with, on any locale.
         /// </summary>
         private static double? GetDoubleFromTextbox(TextBox textBox)
         {
             double val;
-            return double.TryParse(textBox.Text, out val) ? (double?)val : null;
+            return double.TryParse(textBox.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out val) ? (double?)val : null;
         }
 
         private void OnMicroscopeStageChange(object sender, EventArgs e)

@@ -55,7 +55,10 @@ namespace NORVOLOR.Extender.Testharness.Tests
             Assert.Equal("True", this.Text("textDetectorIsReady"));
         }
 
-        /// <summary>The shutter closes and opens again.</summary>
+        /// <summary>
+        /// The shutter closes and opens again; a change made before a panel is shown is shown
+        /// with it.
+        /// </summary>
         [Fact]
         public void ShutterClosesAndOpens()
         {
@@ -65,9 +68,19 @@ namespace NORVOLOR.Extender.Testharness.Tests
             Assert.True(this.Shows("textShutterStatus", "Closed"));
             this.Click("btnOpen");
             Assert.True(this.Shows("textShutterStatus", "Open"));
+
+            this.panel.Close();
+            this.panel = new DetectorControlPanel(OIHelper.EdDetectorControl);
+            OIHelper.EdDetectorControl.ShutterControl.CloseShutter();
+            Thread.Sleep(500);
+            this.panel.Show();
+            Assert.True(this.Shows("textShutterStatus", "Closed"));
         }
 
-        /// <summary>Overload values inside the ranges are kept and shown; ones outside are refused.</summary>
+        /// <summary>
+        /// Overload values inside the ranges are kept and shown; ones outside, empty or with a
+        /// decimal comma are refused.
+        /// </summary>
         [Fact]
         public void OverloadValuesInsideTheRangeAreKept()
         {
@@ -81,6 +94,11 @@ namespace NORVOLOR.Extender.Testharness.Tests
             Assert.Equal("150.00", this.Text("textThreshold"));
 
             this.SetOverload("99", "5000");
+            Assert.Equal("2.50", this.Text("textDelay"));
+            Assert.Equal("150.00", this.Text("textThreshold"));
+
+            this.SetOverload(string.Empty, "300");
+            this.SetOverload("0,5", "300");
             Assert.Equal("2.50", this.Text("textDelay"));
             Assert.Equal("150.00", this.Text("textThreshold"));
 
@@ -101,7 +119,10 @@ namespace NORVOLOR.Extender.Testharness.Tests
             Assert.Equal(before, this.Text("textOverloadProtection"));
         }
 
-        /// <summary>Setting magnification alone changes only magnification, kept within its limits.</summary>
+        /// <summary>
+        /// Setting magnification alone changes only magnification, kept within its limits;
+        /// setting the shown working distance keeps it.
+        /// </summary>
         [Fact]
         public void MagnificationAloneChangesOnlyMagnification()
         {
@@ -118,6 +139,8 @@ namespace NORVOLOR.Extender.Testharness.Tests
             Assert.Equal(wd, this.Text("textWD"));
             Assert.Equal(hv, this.Text("textHV"));
             Assert.Equal(wd, this.Text("tbWD"));
+            this.Click("SetWDButton");
+            Assert.False(FormPump.Until(() => this.Text("textWD") != wd, 1));
             Assert.Equal("True", this.Text("textBeamOn"));
             Assert.Equal("True", this.Text("textFilamentOn"));
 
@@ -187,8 +210,8 @@ namespace NORVOLOR.Extender.Testharness.Tests
 
         private void ShowMicroscopePanel()
         {
-            // The panel parses its boxes with the current culture and shows invariant text.
-            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            // The panel shows and parses invariant text on a decimal-comma locale too.
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
             this.panel = new MicroscopeControlPanel();
             this.panel.Show();
             Assert.Equal("Column Not connected", this.Text("gbColumn"));
