@@ -934,10 +934,10 @@ namespace NORVOLOR.Extender.Testharness
                 // The casts to short truncate the viewer's size, and sizes above 32767 wrap to
                 // negative values.
                 short width = (short)this.spectrumViewer.ActualWidth;
-                short heigth = (short)this.spectrumViewer.ActualHeight;
+                short height = (short)this.spectrumViewer.ActualHeight;
                 // The bitmap is rendered before the dialog opens, so a cancelled dialog still pays
                 // for the render.
-                using (Bitmap bmp = OIHelper.EdSpectrumProcessing.CreateBitmap(this.spectrumViewer.Spectrum, width, heigth))
+                using (Bitmap bmp = OIHelper.EdSpectrumProcessing.CreateBitmap(this.spectrumViewer.Spectrum, width, height))
                 using (SaveFileDialog saveFileDialogue = new SaveFileDialog())
                 {
                     saveFileDialogue.Filter = filter;
@@ -1018,8 +1018,8 @@ namespace NORVOLOR.Extender.Testharness
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void CalibrateToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form frm = new Calibrate();
-            frm.Show();
+            Form calibrate = new Calibrate();
+            calibrate.Show();
         }
 
         /// <summary>
@@ -1315,8 +1315,8 @@ namespace NORVOLOR.Extender.Testharness
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void EDMapAcquisitionToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form tmp = new EdMapAcquisition();
-            tmp.Show();
+            Form edMapAcquisition = new EdMapAcquisition();
+            edMapAcquisition.Show();
         }
 
         /// <summary>

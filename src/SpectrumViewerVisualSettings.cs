@@ -47,7 +47,7 @@ namespace NORVOLOR.Extender.Testharness
         private Label label10;
         private ComboBox cbAxisMinorTickLength;
         private Label label15;
-        private ComboBox cbAxisMajorThickLength;
+        private ComboBox cbAxisMajorTickLength;
         private Label label16;
         private ComboBox cbAxisFontSize;
         private Label label17;
@@ -185,7 +185,7 @@ namespace NORVOLOR.Extender.Testharness
             cbAlternatePeakLabelBackgroundColor.SelectedValueChanged += CbAlternatePeakLabelBackgroundColor_SelectedValueChanged;
             cbAlternatePeakLabelTextColor.SelectedValueChanged += CbAlternatePeakLabelTextColor_SelectedValueChanged;
             cbAxisMinorTickLength.SelectedValueChanged += CbAxisMinorTickLength_SelectedValueChanged;
-            cbAxisMajorThickLength.SelectedValueChanged += CbAxisMajorThickLength_SelectedValueChanged;
+            cbAxisMajorTickLength.SelectedValueChanged += CbAxisMajorTickLength_SelectedValueChanged;
             cbAxisFontSize.SelectedValueChanged += CbAxisFontSize_SelectedValueChanged;
             cbAxisLabelMargin.SelectedValueChanged += CbAxisLabelMargin_SelectedValueChanged;
             cbAxisLineThickness.SelectedValueChanged += CbAxisLineThickness_SelectedValueChanged;
@@ -221,7 +221,7 @@ namespace NORVOLOR.Extender.Testharness
             // entry only when all four sides are equal. For example, a margin of (2,0,2,0) selects
             // the second entry.
             cbAxisLabelMargin.DataSource = new Thickness[] { new Thickness(1,0,1,0), new Thickness(2,0,2,0), new Thickness(3,0,3,0) };
-            cbAxisMajorThickLength.DataSource = new double[] { 4.0, 6.0, 8.0 };
+            cbAxisMajorTickLength.DataSource = new double[] { 4.0, 6.0, 8.0 };
             cbAxisLineThickness.DataSource = new double[] { 0.5, 1.0, 2.0 };
             cbAxisSubMinorTickLength.DataSource = new double[] { 1.0, 3.0, 5.0 };
             cbAxisMinorTickLength.DataSource = new double[] { 3.0, 4.5, 6.0 };
@@ -276,7 +276,7 @@ namespace NORVOLOR.Extender.Testharness
 
             // SelectedItem looks for an equal value among the bound items. Boxed doubles compare
             // by value, so 6.0 from the style selects the 6.0 entry.
-            cbAxisMajorThickLength.SelectedItem = SpectrumViewerStyle.AxisMajorTickLength;
+            cbAxisMajorTickLength.SelectedItem = SpectrumViewerStyle.AxisMajorTickLength;
             cbAxisMinorTickLength.SelectedItem = SpectrumViewerStyle.AxisMinorTickLength;
             cbAxisSubMinorTickLength.SelectedItem = SpectrumViewerStyle.AxisSubMinorTickLength;
             cbAxisFontSize.SelectedItem = SpectrumViewerStyle.AxisFontSize;
@@ -420,11 +420,11 @@ namespace NORVOLOR.Extender.Testharness
             }
         }
 
-        private void CbAxisMajorThickLength_SelectedValueChanged(object sender, EventArgs e)
+        private void CbAxisMajorTickLength_SelectedValueChanged(object sender, EventArgs e)
         {
-            if (cbAxisMajorThickLength.SelectedValue != null)
+            if (cbAxisMajorTickLength.SelectedValue != null)
             {
-                SpectrumViewerStyle.AxisMajorTickLength = (double)cbAxisMajorThickLength.SelectedValue;
+                SpectrumViewerStyle.AxisMajorTickLength = (double)cbAxisMajorTickLength.SelectedValue;
             }
         }
 
@@ -549,7 +549,7 @@ namespace NORVOLOR.Extender.Testharness
             this.label8 = new System.Windows.Forms.Label();
             this.cbAxisMinorTickLength = new System.Windows.Forms.ComboBox();
             this.label15 = new System.Windows.Forms.Label();
-            this.cbAxisMajorThickLength = new System.Windows.Forms.ComboBox();
+            this.cbAxisMajorTickLength = new System.Windows.Forms.ComboBox();
             this.label16 = new System.Windows.Forms.Label();
             this.cbAxisFontSize = new System.Windows.Forms.ComboBox();
             this.label17 = new System.Windows.Forms.Label();
@@ -862,14 +862,14 @@ namespace NORVOLOR.Extender.Testharness
             this.label15.TabIndex = 12;
             this.label15.Text = "Axis Colour";
             // 
-            // cbAxisMajorThickLength
+            // cbAxisMajorTickLength
             // 
-            this.cbAxisMajorThickLength.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbAxisMajorThickLength.FormattingEnabled = true;
-            this.cbAxisMajorThickLength.Location = new System.Drawing.Point(151, 78);
-            this.cbAxisMajorThickLength.Name = "cbAxisMajorThickLength";
-            this.cbAxisMajorThickLength.Size = new System.Drawing.Size(68, 21);
-            this.cbAxisMajorThickLength.TabIndex = 9;
+            this.cbAxisMajorTickLength.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbAxisMajorTickLength.FormattingEnabled = true;
+            this.cbAxisMajorTickLength.Location = new System.Drawing.Point(151, 78);
+            this.cbAxisMajorTickLength.Name = "cbAxisMajorTickLength";
+            this.cbAxisMajorTickLength.Size = new System.Drawing.Size(68, 21);
+            this.cbAxisMajorTickLength.TabIndex = 9;
             // 
             // label16
             // 
@@ -1032,7 +1032,7 @@ namespace NORVOLOR.Extender.Testharness
             this.groupBox21.Controls.Add(this.label17);
             this.groupBox21.Controls.Add(this.cbAxisFontSize);
             this.groupBox21.Controls.Add(this.label16);
-            this.groupBox21.Controls.Add(this.cbAxisMajorThickLength);
+            this.groupBox21.Controls.Add(this.cbAxisMajorTickLength);
             this.groupBox21.Controls.Add(this.label15);
             this.groupBox21.Controls.Add(this.cbAxisMinorTickLength);
             this.groupBox21.Location = new System.Drawing.Point(466, 5);
