@@ -101,7 +101,7 @@ namespace NORVOLOR.Extender.Testharness
                 try
                 {
                     listbox.ClearSelected();
-                    listbox.Items[index] = (object)item;
+                    listbox.Items[index] = item;
                     listbox.SelectedIndex = selectedIndex;
                 }
                 finally

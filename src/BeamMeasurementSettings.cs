@@ -25,9 +25,9 @@ namespace NORVOLOR.Extender.Testharness
         {
             // Selection works only if the value is present in the bound allowed list; otherwise
             // the combobox keeps its own selection.
-            this.ProcesstimeCombobox.SelectedItem = (Int32)this.processTime;
-            this.EnergyRangeCombobox.SelectedItem = (int)this.energyRange;
-            this.NumberofchannelsCombobox.SelectedItem = (int)this.numberOfChannels;
+            this.ProcesstimeCombobox.SelectedItem = this.processTime;
+            this.EnergyRangeCombobox.SelectedItem = this.energyRange;
+            this.NumberofchannelsCombobox.SelectedItem = this.numberOfChannels;
             // Invariant culture keeps the number free of group separators so the TextChanged parse
             // can read it back.
             this.TotalcountsTextbox.Text = OIHelper.QuantCalibrationSettings.TotalCountsInSpectrum.ToString(System.Globalization.CultureInfo.InvariantCulture);

@@ -555,11 +555,11 @@ namespace NORVOLOR.Extender.Testharness
             }
 
             // Subscribe to the element collection changes.
-            ((INotifyCollectionChanged)this.periodicTableControl.ExcludedElements).CollectionChanged += 
+            this.periodicTableControl.ExcludedElements.CollectionChanged += 
                 this.PeriodicTableExcludedElements_CollectionChanged;
-            ((INotifyCollectionChanged)this.periodicTableControl.IncludedElements).CollectionChanged += 
+            this.periodicTableControl.IncludedElements.CollectionChanged += 
                 this.PeriodicTableIncludedElements_CollectionChanged;
-            ((INotifyCollectionChanged)this.periodicTableControl.UnsetElements).CollectionChanged += 
+            this.periodicTableControl.UnsetElements.CollectionChanged += 
                 this.PeriodicTableUnsetElements_CollectionChanged;
         }
 
@@ -780,21 +780,19 @@ namespace NORVOLOR.Extender.Testharness
                 return;
             }
 
+            // Clamps the requested dwell time into the hardware range. For example, with a
+            // maximum of 1000 µs, an entry of 5000 is stored as 1000.
+            if (dwellTime > capabilities.MaximumImageDwellMicroseconds)
             {
-                // Clamps the requested dwell time into the hardware range. For example, with a
-                // maximum of 1000 µs, an entry of 5000 is stored as 1000.
-                if (dwellTime > capabilities.MaximumImageDwellMicroseconds)
-                {
-                    imageSettings.DwellTimeMicroSeconds = capabilities.MaximumImageDwellMicroseconds;
-                }
-                else if (dwellTime < capabilities.MinimumImageDwellMicroseconds)
-                {
-                    imageSettings.DwellTimeMicroSeconds = capabilities.MinimumImageDwellMicroseconds;
-                }
-                else
-                {
-                    imageSettings.DwellTimeMicroSeconds = dwellTime;
-                }
+                imageSettings.DwellTimeMicroSeconds = capabilities.MaximumImageDwellMicroseconds;
+            }
+            else if (dwellTime < capabilities.MinimumImageDwellMicroseconds)
+            {
+                imageSettings.DwellTimeMicroSeconds = capabilities.MinimumImageDwellMicroseconds;
+            }
+            else
+            {
+                imageSettings.DwellTimeMicroSeconds = dwellTime;
             }
 
             // Set requested SE detector.
@@ -843,16 +841,14 @@ namespace NORVOLOR.Extender.Testharness
             }
             catch (InvalidSettingsException ex)
             {
+                StringBuilder sb = new StringBuilder("Invalid settings have been supplied:");
+                sb.AppendLine();
+                // Each validation error is put on its own indented line under the heading.
+                ex.ValidationResults.ValidationErrors.ToList().ForEach(ve =>
                 {
-                    StringBuilder sb = new StringBuilder("Invalid settings have been supplied:");
-                    sb.AppendLine();
-                    // Each validation error is put on its own indented line under the heading.
-                    ex.ValidationResults.ValidationErrors.ToList().ForEach(ve =>
-                    {
-                        sb.AppendFormat(CultureInfo.CurrentCulture, "{0}      {1}", Environment.NewLine, ve);
-                    });
-                    MessageBox.Show(sb.ToString(), "Invalid settings", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                }
+                    sb.AppendFormat(CultureInfo.CurrentCulture, "{0}      {1}", Environment.NewLine, ve);
+                });
+                MessageBox.Show(sb.ToString(), "Invalid settings", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -876,9 +872,7 @@ namespace NORVOLOR.Extender.Testharness
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void GetPixelDataButton_Click(object sender, EventArgs e)
         {
-            // The non-short-circuit & evaluates both sides. Reading DisplayImage has no side
-            // effect here, so the result is the same as with &&.
-            if (!OIHelper.ImageAcquisitionController.IsAcquiring &
+            if (!OIHelper.ImageAcquisitionController.IsAcquiring &&
                 this.imageViewer.DisplayImage != null)
             {
                 // DisplayImage can hold an image that is not an IElectronImage; such an image is
