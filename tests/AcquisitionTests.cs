@@ -218,11 +218,10 @@ namespace NORVOLOR.Extender.Testharness.Tests
             {
                 IElectronImage elementMap = map.GetElementMap(element);
                 Assert.Equal(XRayLines.GetPrincipalLine(element, ed.EdSettings.EnergyRange) + " map", elementMap.Label);
-                var pixels = from x in Enumerable.Range(0, 32)
-                             from y in Enumerable.Range(0, 32)
-                             select (Holds: SimulatedSpecimen.PhaseAt((x + 0.5) / 32, (y + 0.5) / 32).Composition.ContainsKey(element),
-                                     Value: elementMap.GetData(new Point(x, y)));
-                var all = pixels.ToList();
+                var all = (from x in Enumerable.Range(0, 32)
+                           from y in Enumerable.Range(0, 32)
+                           select (Holds: SimulatedSpecimen.PhaseAt((x + 0.5) / 32, (y + 0.5) / 32).Composition.ContainsKey(element),
+                                   Value: elementMap.GetData(new Point(x, y)))).ToList();
                 double threshold = all.Where(p => p.Holds).Average(p => p.Value) / 2;
                 var bright = all.Where(p => p.Value > threshold).ToList();
                 Assert.True(bright.Count(p => p.Holds) >= 0.95 * bright.Count);

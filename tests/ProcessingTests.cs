@@ -30,7 +30,7 @@ namespace NORVOLOR.Extender.Testharness.Tests
             quant.Normalised = true;
             quant.TypeOfElementList = ElementListType.CurrentSpectrum;
             quant.ClearDeconvolutionElements();
-            for (int z = 1; z <= 103; z++)
+            for (int z = 1; z <= ElementProperties.MaximumAtomicNumber; z++)
             {
                 quant.SetElement(z, false);
                 OIHelper.AutoIdSettings.SetKnownElement(z, false);
@@ -274,7 +274,7 @@ namespace NORVOLOR.Extender.Testharness.Tests
         [Fact]
         public void ADeconvolutionOnlyElementIsFittedButNoQuantLine()
         {
-            var spectrum = (EdSpectrum)Load("Tungsten particle");
+            IEdSpectrum spectrum = Load("Tungsten particle");
             foreach (int z in new[] { 6, 8, 74 })
             {
                 spectrum.SetIdentifiedElement(z, true);
